@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
+{
+    [Serializable]
+    public struct SmartList
+    {
+        public List<SmartListCondition> Conditions;
+        public String Name;
+        public String Operator;
+
+        public string GetFilter()
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            foreach (SmartListCondition condition in this.Conditions)
+            {
+                stringBuilder.Append(condition.GetFilter());
+                stringBuilder.Append(SmartListCondition.ct[this.Operator]);
+            }
+            // Drops the trailing operator; ct is only filled once some condition has run, so an
+            // empty Conditions list throws here.
+            stringBuilder.Remove(stringBuilder.Length - SmartListCondition.ct[this.Operator].Length, SmartListCondition.ct[this.Operator].Length);
+            return stringBuilder.ToString();
+        }
+    }
+}

@@ -1,0 +1,334 @@
+using Microsoft.Win32.SafeHandles;
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Permissions;
+using System.Threading;
+
+using NorvoTo.WindowsPrintSystemLibrary.Win32.Enums;
+using NorvoTo.WindowsPrintSystemLibrary.Win32.Structures;
+
+namespace NorvoTo.WindowsPrintSystemLibrary {
+  /// <summary>
+  /// Wraps a spooler change-notification handle and raises ChangeDetected on a thread-pool thread
+  /// each time the spooler signals it.
+  /// </summary>
+  internal class PrinterWaitHandle {
+    private PrinterHandle _printerHandle;
+    private PRINTER_NOTIFY_OPTIONS _options;
+    private PRINTER_CHANGE _changes;
+    private RegisteredWaitHandle _registeredHandle;
+    private ManualResetEvent _resetEvent;
+    private IntPtr _waitHandle;
+
+    [DllImport("winspool.drv", EntryPoint = "FindFirstPrinterChangeNotification", SetLastError = true, CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
+    private static extern IntPtr FindFirstPrinterChangeNotificationImport(IntPtr hPrinter, PRINTER_CHANGE fdwFlags, uint fdwOptions, PRINTER_NOTIFY_OPTIONS pPrinterNotifyOptions);
+
+    [DllImport("winspool.drv", EntryPoint = "FindClosePrinterChangeNotification", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    private static extern bool FindClosePrinterChangeNotificationImport(IntPtr hChange);
+
+    [DllImport("winspool.drv", EntryPoint = "FindNextPrinterChangeNotification", SetLastError = true, CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
+    private static extern bool FindNextPrinterChangeNotificationImport(IntPtr hChange, out PRINTER_CHANGE pdwChange, PRINTER_NOTIFY_OPTIONS pPrinterNotifyOptions, out IntPtr ppPrinterNotifyInfo);
+
+    [DllImport("winspool.drv", EntryPoint = "FreePrinterNotifyInfo", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    private static extern Boolean FreePrinterNotifyInfoImport(IntPtr pPrinterNotifyInfo);
+
+    public bool IsInvalid {
+      get {
+        // The find-first call returns zero or INVALID_HANDLE_VALUE (-1) on failure, so both count
+        // as invalid.
+        if (_waitHandle == IntPtr.Zero || (int)_waitHandle == -1) return true;
+        return false;
+      }
+    }
+
+    internal PrinterWaitHandle(PrinterHandle printerHandle, PRINTER_CHANGE changes, PRINTER_NOTIFY_OPTIONS options) {
+      // Opens a fresh printer handle by name instead of sharing the caller's, so this object's
+      // handle lifetime stays separate from the caller's.
+      _printerHandle = PrinterHandle.GetPrinterHandle(printerHandle.Name);
+      _changes = changes;
+      _options = options;
+
+      RegisterWaitHandle();
+    }
+
+    internal PrinterWaitHandle(PrinterHandle printerHandle, PRINTER_CHANGE changes) {
+      _printerHandle = PrinterHandle.GetPrinterHandle(printerHandle.Name);
+      _changes = changes;
+      _options = null;
+
+      RegisterWaitHandle();
+    }
+
+    private void RegisterWaitHandle() {
+      // Zero is passed for the options flags; a null options structure means only the coarse
+      // PRINTER_CHANGE flags are reported.
+      _waitHandle = FindFirstPrinterChangeNotificationImport(_printerHandle.Handle, _changes, 0, _options);
+
+      // On failure no event or registration is created, so Close and ReleaseHandle must tolerate
+      // null fields.
+      if (IsInvalid) {
+        ErrorManager.RaiseInteropException(this, "A wait handle could not be created.");
+        return;
+      }
+      _resetEvent = new ManualResetEvent(false);
+      // The event's own handle is replaced by the notification handle so the thread pool waits on
+      // the spooler object directly.
+      _resetEvent.SafeWaitHandle = new SafeWaitHandle(_waitHandle, true);
+      // Registered as execute-once with an infinite timeout; the callback re-registers itself for
+      // the next signal.
+      _registeredHandle = ThreadPool.RegisterWaitForSingleObject(_resetEvent, NotificationCallback, _resetEvent, -1, true);
+    }
+
+    protected bool ReleaseHandle() {
+      if (IsInvalid) return true;
+      Close();
+
+      // Close has already closed the notification and invalidated the event handle when the handle
+      // was valid, so this second close is reached only after that.
+      if (FindClosePrinterChangeNotificationImport(_waitHandle)) {
+        // The handle is marked invalid before the event is closed, so the SafeWaitHandle never
+        // closes the notification handle a second time after FindClose has released it.
+        _resetEvent.SafeWaitHandle.SetHandleAsInvalid();
+        _resetEvent.Close();
+
+        return true;
+      }  else  {
+        ErrorManager.RaiseInteropException(this, "Could not release a change object");
+        return false;
+      }
+    }
+
+    private void NotificationCallback(object state, bool timedOut) {
+      // Re-registration comes first so a signal arriving while this callback runs is not missed.
+      _registeredHandle = ThreadPool.RegisterWaitForSingleObject(_resetEvent, NotificationCallback, _resetEvent, -1, true);
+      // Cannot happen with the infinite timeout used here, but it is checked anyway.
+      if (timedOut) return;
+
+      if (IsInvalid) {
+        ErrorManager.RaisePrinterWaitHandleException(this, "The wait handle was invalidated before the registered wait handle.");
+        return;
+      }
+
+      PRINTER_CHANGE changes = 0;
+      IntPtr info = IntPtr.Zero;
+      // Reading the next notification also resets the handle's signalled state; without this call
+      // the wait would fire again at once.
+      if (!FindNextPrinterChangeNotificationImport(_waitHandle, out changes, null, out info)) {
+        ErrorManager.RaiseInteropException(this, "A call to FindNextPrinterChangeNotification failed after a wait handle was triggered.");
+        return;
+      }
+
+      NotificationField[] notifications = null;
+
+      // Info is null when only PRINTER_CHANGE flags were requested, and the event is then raised
+      // with null notifications.
+      if (info != IntPtr.Zero) {
+        // PRINTER_NOTIFY_INFO layout: Version, Flags and Count as three 4-byte fields, so Count is
+        // at offset 8 and the array begins at 12.
+        int count = Marshal.ReadInt32(info, 8);
+        // With a count of zero the array stays null rather than empty.
+        if (count > 0) notifications = new NotificationField[count];
+        IntPtr pInfoData = new IntPtr(info.ToInt64() + 4 + 4 + 4);
+        PrinterNotificationType type;
+        int dataSize;
+        ushort field;
+        IntPtr pData;
+
+        for (int i = 0; i < count; i++) {
+          // Each PRINTER_NOTIFY_INFO_DATA is taken as 20 bytes: Type 2, Field 2, Reserved 4, Id 4,
+          // then an 8-byte union. This layout holds only for 32-bit pointers.
+          int infoOffset = 20 * i;
+          IntPtr pStruct = new IntPtr(pInfoData.ToInt64() + infoOffset);
+          // The union begins at offset 12; numeric values are read from its first 4 bytes.
+          IntPtr pDataFieldOffset = new IntPtr(pStruct.ToInt64() + 2 + 2 + 4 + 4);
+          // In the union's pointer form, cbBuf comes first and pBuf follows at 4 bytes, so the
+          // buffer pointer is read at offset 16 of the entry.
+          pData = Marshal.ReadIntPtr(new IntPtr(pDataFieldOffset.ToInt64() + 4));
+
+          type = (PrinterNotificationType)(ushort)Marshal.ReadInt16(pStruct);
+          // Fields not listed in either switch leave their array slot null, so consumers must skip
+          // null entries.
+          if (type == PrinterNotificationType.PRINTER_NOTIFY_TYPE) {
+            field = (ushort)Marshal.ReadInt16(pStruct, 2);
+            PRINTER_NOTIFY_FIELD printerfield = (PRINTER_NOTIFY_FIELD)field;
+            switch (printerfield) {
+              case PRINTER_NOTIFY_FIELD.ATTRIBUTES:
+                notifications[i] = new PrinterNotification<PRINTER_ATTRIBUTE>(printerfield, (PRINTER_ATTRIBUTE)Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.AVERAGE_PPM:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.CJOBS:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.COMMENT:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.DATATYPE:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.DEFAULT_PRIORITY:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.DEVMODE:
+                notifications[i] = new PrinterNotification<DEVMODE>(printerfield, (DEVMODE)Marshal.PtrToStructure(pData, typeof(DEVMODE)));
+                break;
+              case PRINTER_NOTIFY_FIELD.DRIVER_NAME:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.LOCATION:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.OBJECT_GUID:
+                // GUID and security descriptor payloads are not decoded; only the fact that they
+                // changed is reported.
+                notifications[i] = new PrinterNotification<object>(printerfield, null);
+                break;
+              case PRINTER_NOTIFY_FIELD.PARAMETERS:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.PORT_NAME:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.PRINT_PROCESSOR:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.PRINTER_NAME:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.PRIORITY:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.SECURITY_DESCRIPTOR:
+                notifications[i] = new PrinterNotification<object>(printerfield, null);
+                break;
+              case PRINTER_NOTIFY_FIELD.SEPFILE:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.SHARE_NAME:
+                notifications[i] = new PrinterNotification<string>(printerfield, Marshal.PtrToStringAuto(pData));
+                break;
+              case PRINTER_NOTIFY_FIELD.START_TIME:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.STATUS:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+              case PRINTER_NOTIFY_FIELD.UNTIL_TIME:
+                notifications[i] = new PrinterNotification<int>(printerfield, Marshal.ReadInt32(pDataFieldOffset));
+                break;
+            }
+          } else if (type == PrinterNotificationType.JOB_NOTIFY_TYPE) {
+            // Offset 8 is the Id member, the job id, not a data size, despite the variable name.
+            dataSize = Marshal.ReadInt32(pStruct, 8);
+            field = (ushort)Marshal.ReadInt16(pStruct, 2);
+            JOB_NOTIFY_FIELD jobfield = (JOB_NOTIFY_FIELD)field;
+            switch (jobfield) {
+              case JOB_NOTIFY_FIELD.BYTES_PRINTED:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.DATATYPE:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.DEVMODE:
+                notifications[i] = new JobNotification<DEVMODE>(jobfield, (DEVMODE)Marshal.PtrToStructure(pData, typeof(DEVMODE)), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.DOCUMENT:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.DRIVER_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.MACHINE_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.NOTIFY_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PAGES_PRINTED:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PARAMETERS:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PORT_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.POSITION:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PRINT_PROCESSOR:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PRINTER_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.PRIORITY:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.START_TIME:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.STATUS:
+                notifications[i] = new JobNotification<JOB_STATUS>(jobfield, (JOB_STATUS)Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.STATUS_STRING:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.SUBMITTED:
+                // Submission time arrives as a pointer to a SYSTEMTIME structure and not as an
+                // inline value.
+                notifications[i] = new JobNotification<SYSTEMTIME>(jobfield, (SYSTEMTIME)Marshal.PtrToStructure(pData, typeof(SYSTEMTIME)), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.TIME:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.TOTAL_BYTES:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.TOTAL_PAGES:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.UNTIL_TIME:
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                break;
+              case JOB_NOTIFY_FIELD.USER_NAME:
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                break;
+            }
+          }
+        }
+
+        // The buffer is freed only after every string and structure has been copied out into
+        // managed objects.
+        FreePrinterNotifyInfoImport(info); info = IntPtr.Zero;
+      }
+
+      WaitHandleEventArgs args = new WaitHandleEventArgs(changes, notifications);
+      OnChangeDetected(args);
+    }
+
+    protected void OnChangeDetected(WaitHandleEventArgs e) {
+      if (ChangeDetected != null)
+        ChangeDetected(this, e);
+    }
+
+    public event EventHandler<WaitHandleEventArgs> ChangeDetected;
+
+    public void Close() {
+      // Unregisters first so no callback starts on a handle that is about to be closed.
+      if (_registeredHandle != null) _registeredHandle.Unregister(_resetEvent);
+      if (IsInvalid) return;
+
+      if (FindClosePrinterChangeNotificationImport(_waitHandle)) {
+        _resetEvent.SafeWaitHandle.SetHandleAsInvalid();
+        _resetEvent.Close();
+        return;
+      }  else {
+        ErrorManager.RaiseInteropException(this, "Could not release a change object");
+        return;
+      }
+    }
+  }
+}
