@@ -203,7 +203,7 @@ Options:
                     sb.AppendLine();
                 }
                 // Don't include the extra line ending.
-                sb.Remove(sb.Length - 2, 2);
+                sb.Remove(sb.Length - Environment.NewLine.Length, Environment.NewLine.Length);
 
                 // Write the file:
                 File.WriteAllText(OutputFile, sb.ToString());
