@@ -1,0 +1,53 @@
+using NorvoTo.CommonBackend.Backend;
+using NorvoTo.CommonBackend.CommunicationsBridge;
+using Xunit;
+
+namespace LogSheet.Tests
+{
+    public class BackendTests
+    {
+        [Fact]
+        public void BackEndCallsReachFrontEndEventsThroughTheSpan()
+        {
+            IFrontEndPier frontEnd = Span.GetSpan();
+            JobPostedEventArgs posted = null;
+            JobCompletedEventArgs completed = null;
+            BackendShutdownEventArgs shutdown = null;
+            frontEnd.JobPosted += e => posted = e;
+            frontEnd.JobCompleted += e => completed = e;
+            frontEnd.BackendShutdown += e => shutdown = e;
+
+            PrintJob job = new PrintJob();
+            job.DocumentName = "report.pdf";
+            job.Pages = 3;
+            Anchorage.GetAnchorage().PostJob(new JobPostedEventArgs(5, job));
+            Anchorage.GetAnchorage().CompleteJob(new JobCompletedEventArgs(5, true));
+            Anchorage.GetAnchorage().ShutdownBackend(new BackendShutdownEventArgs("Service stopping"));
+
+            Assert.Equal(5, posted.JobId);
+            Assert.Equal("report.pdf", posted.JobDetails.DocumentName);
+            Assert.Equal(3, posted.JobDetails.Pages);
+            Assert.True(completed.Cancelled);
+            Assert.Equal("Service stopping", shutdown.Reason);
+        }
+
+        [Fact]
+        public void FrontEndCallsComeBackAsAnchorageEvents()
+        {
+            int approved = 0, cancelled = 0;
+            NewNetworkPrinterEventArgs printer = null;
+            Anchorage.GetAnchorage().JobApproved += e => approved = e.JobId;
+            Anchorage.GetAnchorage().JobCancelled += e => cancelled = e.JobId;
+            Anchorage.GetAnchorage().NewNetworkPrinter += e => printer = e;
+
+            IFrontEndPier frontEnd = Span.GetSpan();
+            frontEnd.ApproveJob(new JobApprovedCancelledEventArgs(7));
+            frontEnd.CancelJob(new JobApprovedCancelledEventArgs(8));
+            frontEnd.ConvertNetworkPrinter(new NewNetworkPrinterEventArgs("P1", @"\\srv", "<data/>", "bob"));
+
+            Assert.Equal(7, approved);
+            Assert.Equal(8, cancelled);
+            Assert.Equal(@"\\srv", printer.ServerName);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using System.Reflection;
+using NorvoTo.LogSheet_2_0.Preferences;
+using Xunit;
+
+namespace LogSheet.Tests
+{
+    public class DeAuthTests
+    {
+        [Fact]
+        public void DeAuthClearsTheLicenceAndKeepsOtherSettings()
+        {
+            LogSheetPreferences prefs = new LogSheetPreferences();
+            prefs.Common.LicenseData = "bGljZW5jZQ==";
+            prefs.Common.ServerName = "print01";
+            prefs.SaveCommon();
+            string file = Path.Combine(prefs.CommonPrefsPath, "CommonPreferences.xml");
+            Assert.Contains("<LicenseData>", File.ReadAllText(file));
+
+            typeof(DeAuth.Form1).GetMethod("btnDeAuth_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new DeAuth.Form1(), new object[] { null, EventArgs.Empty });
+
+            string text = File.ReadAllText(file);
+            Assert.DoesNotContain("<LicenseData>", text);
+            Assert.Contains("<ServerName>print01</ServerName>", text);
+            Assert.Null(new LogSheetPreferences().Common.LicenseData);
+        }
+    }
+}
