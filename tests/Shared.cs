@@ -11,7 +11,7 @@ namespace LogSheet.Tests
 {
     static class Shared
     {
-        public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string Bin = Path.GetDirectoryName(typeof(Shared).Assembly.Location);
 
         /// <summary>The folder that Application.CommonAppDataPath names, less its version, for Company/Product/Version of Directory.Build.props.</summary>
         public static readonly string CommonData = Path.Combine(

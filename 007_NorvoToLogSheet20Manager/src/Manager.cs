@@ -16,8 +16,6 @@ using System.ComponentModel;
 
 using System.Drawing;
 using NetSparkleUpdater;
-using NetSparkleUpdater.AppCastHandlers;
-using NetSparkleUpdater.Interfaces;
 using NetSparkleUpdater.SignatureVerifiers;
 using NetSparkleUpdater.UI.WPF;
 
@@ -772,11 +770,11 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 dPath = "logs";
                 bs.DataMember = "job";
                 // The Logs root has a null Tag, so its file is "logs.csv" and has no filter.
-                SmartList smartList = (SmartList)((TreeNode)e.Item).Tag;
+                SmartList? smartList = (SmartList?)((TreeNode)e.Item).Tag;
                 if (smartList != null)
                 {
-                    dPath = smartList.Name;
-                    bs.Filter = smartList.GetFilter();
+                    dPath = smartList.Value.Name;
+                    bs.Filter = smartList.Value.GetFilter();
                 }
             }
 
@@ -1846,12 +1844,14 @@ namespace NorvoTo.LogSheet_2_0.Manager
             this.miBillingIDNew.Name = "miBillingIDNew";
             this.miBillingIDNew.Size = new System.Drawing.Size(198, 22);
             this.miBillingIDNew.Text = "&New Billing ID...";
+            this.miBillingIDNew.Click += new System.EventHandler(this.miBillingIDNew_Click);
             // 
             // miBillingIDImport
             // 
             this.miBillingIDImport.Name = "miBillingIDImport";
             this.miBillingIDImport.Size = new System.Drawing.Size(198, 22);
             this.miBillingIDImport.Text = "&Import Billing IDs...";
+            this.miBillingIDImport.Click += new System.EventHandler(this.miBillingIDImport_Click);
             // 
             // toolStripMenuItem6
             // 

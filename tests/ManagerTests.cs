@@ -1,0 +1,164 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using NorvoTo.LogSheet_2_0.Manager;
+using Xunit;
+using static LogSheet.Tests.ManagerHelper;
+
+namespace LogSheet.Tests
+{
+    public class ManagerTests
+    {
+        [Fact]
+        public void FirstStartOfTheProgramCreatesDatabaseAndDefaultSmartLists()
+        {
+            string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorvoTo", "logSheet 2.0", "2.0.0.0");
+            File.Delete(Path.Combine(user, "SmartLists.xml"));
+            File.Delete(Path.Combine(user, "core.db"));
+
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Shared.Bin, "Manager.exe") + "\"") { UseShellExecute = false };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var manager = Process.Start(info))
+            {
+                for (int i = 0; i < 100 && !File.Exists(Path.Combine(user, "core.db")); i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(2000);
+                manager.Kill();
+            }
+
+            string lists = File.ReadAllText(Path.Combine(user, "SmartLists.xml"));
+            Assert.Contains("<Name>Today</Name>", lists);
+            Assert.Contains("<Condition>Is this month</Condition>", lists);
+            Assert.Contains("<Condition>Is previous month</Condition>", lists);
+            Assert.Equal(0L, Shared.Scalar(Path.Combine(user, "core.db"), "SELECT COUNT(*) FROM job;"));
+        }
+
+        [Fact]
+        public void JobsAndBillingIdsLoadWithTotalPages()
+        {
+            var manager = Start(Jobs);
+            var ds = Get<LogSheet2DataSet>(manager, "dsLS2");
+
+            Assert.Equal("logSheet 2 Manager", manager.Text);
+            Assert.Equal(4, ds.job.Rows.Count);
+            Assert.Equal(6, ds.job.Select("cups_job_id = 11")[0]["total_pages"]);
+            Assert.Equal(3, ds.ids.Rows.Count);
+            Assert.Equal(4, Get<BindingSource>(manager, "bsLogs").Count);
+        }
+
+        [Fact]
+        public void CommonDatabaseIsOpenedInServerModeAndOpenDbSwitches()
+        {
+            var manager = Start("");
+            manager.CreateDB(CommonDb);
+            Exec(CommonDb, "INSERT INTO job (page_count, copy_count) VALUES (9, 1);");
+            Settings["DataPath"] = "";
+
+            var server = new NorvoTo.LogSheet_2_0.Manager.Manager();
+            Assert.Equal("logSheet 2 Server Manager", server.Text);
+            Assert.Equal(1, Get<LogSheet2DataSet>(server, "dsLS2").job.Rows.Count);
+
+            // File > Open DB stores the chosen file and loads it.
+            Settings["DataPath"] = UserDb;
+            Call(server, "LoadData");
+            Assert.Equal("logSheet 2 Manager", server.Text);
+            Assert.Equal(0, Get<LogSheet2DataSet>(server, "dsLS2").job.Rows.Count);
+            File.Delete(CommonDb);
+        }
+
+        [Fact]
+        public void BillingIdChangesReachTheDatabaseOnClose()
+        {
+            var manager = Start(Jobs);
+            var ds = Get<LogSheet2DataSet>(manager, "dsLS2");
+
+            Call(manager, "tsbNew_Click", null, EventArgs.Empty);
+            Assert.Single(ds.ids.Select("txt = 'New Billing ID'"));
+
+            string file = Path.Combine(Path.GetTempPath(), "dropped ids.txt");
+            File.WriteAllText(file, "Z1\nACC1\nZ2\n");
+            var data = new DataObject(DataFormats.FileDrop, new[] { file });
+            Call(manager, "OnBillingIDDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Equal(6, ds.ids.Rows.Count);
+
+            ds.ids.Select("txt = 'B7'")[0].Delete();
+            Call(manager, "OnClosing", new System.ComponentModel.CancelEventArgs());
+
+            Assert.Equal(5L, Shared.Scalar(UserDb, "SELECT COUNT(*) FROM ids;"));
+            Assert.Equal(1L, Shared.Scalar(UserDb, "SELECT COUNT(*) FROM ids WHERE txt IN ('Z1');"));
+            Assert.Equal(0L, Shared.Scalar(UserDb, "SELECT COUNT(*) FROM ids WHERE txt = 'B7';"));
+        }
+
+        [Fact]
+        public void EmptyOrDuplicateBillingIdNamesAreRefused()
+        {
+            var manager = Start(Jobs);
+            foreach (string text in new[] { "", "B7", "O'Neil" })
+            {
+                var args = new CustomControls.ValidateTextEventArgs(text);
+                Call(manager, "billingIDDialog_ValidateText", null, args);
+                Assert.Equal(text == "O'Neil", args.Valid);
+            }
+
+            foreach (string label in new[] { null, "  ", "ACC1" })
+            {
+                var edit = new LabelEditEventArgs(0, label);
+                Call(manager, "dlvBillingIDs_AfterLabelEdit", null, edit);
+                Assert.True(edit.CancelEdit);
+            }
+        }
+
+        [Fact]
+        public void SearchBoxFiltersAndColumnClickSortsBillingIds()
+        {
+            var manager = Start(Jobs);
+            var ids = Get<BindingSource>(manager, "bsBillingIDs");
+            var search = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.ToolStripSearchBox>(manager, "toolStripSearchBox1");
+
+            search.SearchBox.Controls[0].Text = "A";
+            Assert.Equal("txt LIKE 'A%'", ids.Filter);
+            Assert.Equal(2, ids.Count);
+
+            Call(manager, "dlvBillingIDs_ColumnClick", null, new ColumnClickEventArgs(0));
+            Call(manager, "dlvBillingIDs_ColumnClick", null, new ColumnClickEventArgs(0));
+            Assert.Equal("txt DESC", ids.Sort);
+            Assert.Equal("AX9", ((DataRowView)ids[0])["txt"]);
+            Assert.Equal("txt DESC", Settings["BillingIDSortOrder"]);
+        }
+
+        [Fact]
+        public void LogColumnsSortAndKeepWidthsInSettings()
+        {
+            var manager = Start(Jobs);
+            var logs = Get<BindingSource>(manager, "bsLogs");
+            Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(4));
+            Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(0));
+            Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(0));
+            Assert.Equal("id DESC,page_count ASC", logs.Sort);
+            Assert.Equal("id DESC,page_count ASC", Settings["ColumnSortOrder"]);
+
+            var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvJobs");
+            list.Columns[2].Width = 0;
+            Assert.Equal(0, Settings["LogsDocumentColumnWidth"]);
+        }
+
+        [Fact]
+        public void DraggingLogsWritesVisibleColumnsOfTheList()
+        {
+            var manager = Start(Jobs);
+            var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvJobs");
+            for (int i = 3; i < list.Columns.Count; i++)
+                list.Columns[i].Width = 0;
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+
+            Call(manager, "tvCriteria_ItemDrag", null, new ItemDragEventArgs(MouseButtons.None, Get<TreeNode>(manager, "m_logsNode")));
+
+            string[] lines = File.ReadAllLines(Path.Combine(Path.GetTempPath(), "logs.csv"));
+            Assert.Equal(4, lines.Length);
+            Assert.Equal("\"1\",\"11\",\"report.pdf\"", lines[0]);
+        }
+    }
+}
