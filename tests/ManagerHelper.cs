@@ -72,10 +72,10 @@ namespace LogSheet.Tests
         }
 
         public const string Jobs = "INSERT INTO job (cups_job_id,page_count,copy_count,colour,job_time_stamp,media,media_type,document_name,billing_id) VALUES " +
-            "(11,3,2,0,'2026-12-14 09:30:00 +00:00','A4','Plain','report.pdf','ACC1')," +
-            "(12,1,1,1,'2026-12-13 10:00:00 +00:00','A4','Glossy','photo.jpg','ACC1')," +
-            "(13,5,1,0,'2026-11-20 08:00:00 +00:00','Letter','Plain','memo.doc','B7')," +
-            "(14,2,3,1,'2026-10-02 12:00:00 +00:00',NULL,NULL,'flyer.pdf',NULL);" +
+            "(11,3,2,0,'2025-06-14 09:30:00 +00:00','A4','Plain','report.pdf','ACC1')," +
+            "(12,1,1,1,'2025-06-13 10:00:00 +00:00','A4','Glossy','photo.jpg','ACC1')," +
+            "(13,5,1,0,'2025-05-20 08:00:00 +00:00','Letter','Plain','memo.doc','B7')," +
+            "(14,2,3,1,'2025-04-02 12:00:00 +00:00',NULL,NULL,'flyer.pdf',NULL);" +
             "INSERT INTO ids (txt) VALUES ('ACC1'),('B7'),('AX9');";
     }
 }

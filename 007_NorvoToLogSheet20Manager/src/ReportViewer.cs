@@ -8,11 +8,22 @@ namespace NorvoTo.LogSheet_2_0.Manager
     /// </summary>
     public class ReportViewer : Form
     {
+        private string m_html;
+
         public ReportViewer(string html, string title)
         {
             InitializeComponent();
             this.Text = title;
+            this.m_html = html;
             this.wbReport.DocumentText = html;
+        }
+
+        /// <summary>
+        /// The report's HTML as shown; a browser without an engine (Mono) gives no document text back.
+        /// </summary>
+        public string Html
+        {
+            get { return m_html; }
         }
 
         #region Windows Form Designer generated code

@@ -134,14 +134,14 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
             this.flpConditions.FlowDirection = FlowDirection.TopDown;
             this.flpConditions.Location = new System.Drawing.Point(12, 42);
             this.flpConditions.Name = "flpConditions";
-            this.flpConditions.Size = new System.Drawing.Size(620, 200);
+            this.flpConditions.Size = new System.Drawing.Size(700, 200);
             this.flpConditions.WrapContents = false;
             // 
             // btnOK
             // 
             this.btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(476, 252);
+            this.btnOK.Location = new System.Drawing.Point(556, 252);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.Text = "OK";
@@ -150,7 +150,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
             // 
             this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(557, 252);
+            this.btnCancel.Location = new System.Drawing.Point(637, 252);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.Text = "Cancel";
@@ -159,7 +159,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(644, 287);
+            this.ClientSize = new System.Drawing.Size(724, 287);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.txtName);
             this.Controls.Add(this.lblOperator);
