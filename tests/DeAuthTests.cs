@@ -1,7 +1,9 @@
+extern alias DeAuthApp;
+
 using System;
 using System.IO;
 using System.Reflection;
-using NorvoTo.LogSheet_2_0.Preferences;
+using DeAuthApp::NorvoTo.LogSheet_2_0.Preferences;
 using Xunit;
 
 namespace LogSheet.Tests
@@ -18,8 +20,8 @@ namespace LogSheet.Tests
             string file = Path.Combine(prefs.CommonPrefsPath, "CommonPreferences.xml");
             Assert.Contains("<LicenseData>", File.ReadAllText(file));
 
-            typeof(DeAuth.Form1).GetMethod("btnDeAuth_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new DeAuth.Form1(), new object[] { null, EventArgs.Empty });
+            typeof(DeAuthApp::DeAuth.Form1).GetMethod("btnDeAuth_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new DeAuthApp::DeAuth.Form1(), new object[] { null, EventArgs.Empty });
 
             string text = File.ReadAllText(file);
             Assert.DoesNotContain("<LicenseData>", text);
