@@ -42,12 +42,11 @@ namespace LogSheet.Tests
             return conn;
         }
 
-        /// <summary>The schema of Manager.CreateDB.</summary>
+        /// <summary>A new database with the schema of Manager.CreateDB, made by that method.</summary>
         public static void CreateDB(string file)
         {
-            SQLiteConnection.CreateFile(file);
-            using (var conn = Open(file))
-                new SQLiteCommand("CREATE TABLE ids (id INTEGER PRIMARY KEY AUTOINCREMENT, txt TEXT UNIQUE); CREATE TABLE job (id INTEGER PRIMARY KEY AUTOINCREMENT, cups_job_id int, page_count int, copy_count int, page_size_height float, page_size_width float, colour int, job_time_stamp TEXT, duplex int DEFAULT 0, device_uri TEXT, media TEXT, media_type TEXT, device_name TEXT, document_name TEXT, login_name TEXT,  host_name TEXT, app_name TEXT, billing_id TEXT)", conn).ExecuteNonQuery();
+            ((NorvoTo.LogSheet_2_0.Manager.Manager)System.Runtime.Serialization.FormatterServices
+                .GetUninitializedObject(typeof(NorvoTo.LogSheet_2_0.Manager.Manager))).CreateDB(file);
         }
 
         public static object Scalar(string file, string sql)
