@@ -1,11 +1,26 @@
+using System;
 using System.IO;
 using Xunit;
 
 namespace LogSheet.Tests
 {
-    public class LogSheetToolTests
+    public class LogSheetToolTests : IDisposable
     {
         static readonly string Db = Path.Combine(Shared.CommonData, "core.db");
+
+        // The tool works on this machine's shared core.db: it is put aside for each test and back after.
+        public LogSheetToolTests()
+        {
+            if (File.Exists(Db))
+                File.Move(Db, Db + ".kept");
+        }
+
+        public void Dispose()
+        {
+            File.Delete(Db);
+            if (File.Exists(Db + ".kept"))
+                File.Move(Db + ".kept", Db);
+        }
 
         static void FreshDatabase()
         {

@@ -15,12 +15,13 @@ namespace LogSheet.Tests
         [Fact]
         public void FirstStartOfTheProgramCreatesDatabaseAndDefaultSmartLists()
         {
-            string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorvoTo", "logSheet 2.0", "2.0.0.0");
-            File.Delete(Path.Combine(user, "SmartLists.xml"));
-            File.Delete(Path.Combine(user, "core.db"));
+            // A user of its own: the per-user folders are under a new home.
+            string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string user = Path.Combine(home, ".config", "NorvoTo", "logSheet 2.0", "2.0.0.0");
 
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Shared.Bin, "Manager.exe") + "\"") { UseShellExecute = false };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["HOME"] = home;
             using (var manager = Process.Start(info))
             {
                 for (int i = 0; i < 100 && !File.Exists(Path.Combine(user, "core.db")); i++)
