@@ -21,10 +21,7 @@ namespace NetSparkleUpdater.SignatureVerifiers
     {
         public Ed25519Checker(Enums.SecurityMode mode, string publicKey, string publicKeyFile)
         {
-            SecurityMode = mode;
         }
-
-        public Enums.SecurityMode SecurityMode { get; private set; }
     }
 }
 
@@ -34,10 +31,7 @@ namespace NetSparkleUpdater.UI.WPF
     {
         public UIFactory(Icon applicationIcon)
         {
-            ApplicationIcon = applicationIcon;
         }
-
-        public Icon ApplicationIcon { get; private set; }
     }
 
     public static class IconExtensions
@@ -62,16 +56,12 @@ namespace NetSparkleUpdater
         public UI.WPF.UIFactory UIFactory { get; set; }
         public bool RelaunchAfterUpdate { get; set; }
         public string CustomInstallerArguments { get; set; }
-        public bool IsLooping { get; private set; }
-
         public void StartLoop(bool doInitialCheck)
         {
-            IsLooping = true;
         }
 
         public void StopLoop()
         {
-            IsLooping = false;
         }
 
         public void CheckForUpdatesAtUserRequest()

@@ -1,0 +1,9 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobDuplexType
+    {
+        Simplex,
+        HorizontalBinding,
+        VerticalBinding
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobICMIntent
+    {
+        AbsoluteColorMetric,
+        ColorMetric,
+        Contrast,
+        Saturate,
+        DeviceDependent
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobICMMethod
+    {
+        Disabled,
+        System,
+        Driver,
+        Device,
+        DeviceDependent
+    }
+}

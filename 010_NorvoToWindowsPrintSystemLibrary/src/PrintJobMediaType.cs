@@ -1,0 +1,10 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobMediaType
+    {
+        Standard,
+        Glossy,
+        Transparency,
+        DeviceDependent
+    }
+}

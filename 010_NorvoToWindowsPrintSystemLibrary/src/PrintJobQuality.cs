@@ -1,0 +1,10 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobQuality
+    {
+        Draft,
+        Low,
+        Medium,
+        High
+    }
+}

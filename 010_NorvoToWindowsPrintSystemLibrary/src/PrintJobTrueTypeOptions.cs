@@ -1,0 +1,10 @@
+namespace NorvoTo.WindowsPrintSystemLibrary
+{
+    public enum PrintJobTrueTypeOptions
+    {
+        Bitmap,
+        Download,
+        Download_Outline,
+        DeviceSubstitution
+    }
+}
