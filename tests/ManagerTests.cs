@@ -128,6 +128,10 @@ namespace LogSheet.Tests
             Assert.Equal("txt DESC", ids.Sort);
             Assert.Equal("AX9", ((DataRowView)ids[0])["txt"]);
             Assert.Equal("txt DESC", Settings["BillingIDSortOrder"]);
+
+            // The next start applies the saved sort.
+            var next = new NorvoTo.LogSheet_2_0.Manager.Manager();
+            Assert.Equal("B7", ((DataRowView)Get<BindingSource>(next, "bsBillingIDs")[0])["txt"]);
         }
 
         [Fact]
@@ -140,6 +144,11 @@ namespace LogSheet.Tests
             Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(0));
             Assert.Equal("id DESC,page_count ASC", logs.Sort);
             Assert.Equal("id DESC,page_count ASC", Settings["ColumnSortOrder"]);
+
+            // The next start applies the saved sort.
+            var next = new NorvoTo.LogSheet_2_0.Manager.Manager();
+            Assert.Equal("id DESC,page_count ASC", Get<BindingSource>(next, "bsLogs").Sort);
+            Assert.Equal(14, ((DataRowView)Get<BindingSource>(next, "bsLogs")[0])["cups_job_id"]);
 
             var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvJobs");
             list.Columns[2].Width = 0;

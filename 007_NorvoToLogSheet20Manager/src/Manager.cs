@@ -2296,7 +2296,6 @@ namespace NorvoTo.LogSheet_2_0.Manager
             // 
             this.bsLogs.DataMember = "job";
             this.bsLogs.DataSource = this.dsLS2;
-            this.bsLogs.Sort = global::NorvoTo.LogSheet_2_0.Manager.Properties.Settings.Default.ColumnSortOrder;
             this.bsLogs.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.bsLogs_ListChanged);
             // 
             // dsLS2
@@ -2488,7 +2487,6 @@ namespace NorvoTo.LogSheet_2_0.Manager
             // 
             this.bsBillingIDs.DataMember = "ids";
             this.bsBillingIDs.DataSource = this.dsLS2;
-            this.bsBillingIDs.Sort = global::NorvoTo.LogSheet_2_0.Manager.Properties.Settings.Default.BillingIDSortOrder;
             this.bsBillingIDs.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.bsBillingIDs_ListChanged);
             // 
             // BillingIDNameColumn
@@ -2544,6 +2542,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
             ((System.ComponentModel.ISupportInitialize)(this.dsLS2)).EndInit();
             this.pnlBillingID.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bsBillingIDs)).EndInit();
+            // The saved sorts are set once the binding sources and their data set have ended their
+            // initialisation: Mono's BindingSource has no list to sort before then and refuses a non-empty sort.
+            this.bsLogs.Sort = global::NorvoTo.LogSheet_2_0.Manager.Properties.Settings.Default.ColumnSortOrder;
+            this.bsBillingIDs.Sort = global::NorvoTo.LogSheet_2_0.Manager.Properties.Settings.Default.BillingIDSortOrder;
             this.ResumeLayout(false);
             this.PerformLayout();
 
