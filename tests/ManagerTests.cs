@@ -135,6 +135,27 @@ namespace LogSheet.Tests
         }
 
         [Fact]
+        public void ToolbarGivesSearchBoxRoomAndPutsNewRightOfSplitter()
+        {
+            var manager = Start(Jobs);
+            manager.Show();
+            Application.DoEvents();
+            var search = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.ToolStripSearchBox>(manager, "toolStripSearchBox1");
+            var split = Get<SplitContainer>(manager, "splitContainer");
+            var tsbNew = Get<ToolStripButton>(manager, "tsbNew");
+            var tsbSummary = Get<ToolStripButton>(manager, "tsbSummary");
+            var bar = Get<ToolStrip>(manager, "toolStrip1");
+
+            // The search box keeps its designer width (208, scaled with the form) at the toolbar's right.
+            Assert.InRange(search.Width, 208, bar.Width / 2);
+            Assert.Equal(bar.Width, search.Bounds.Right + 1);
+            // New starts at the splitter, right of Import, Export and Summary.
+            Assert.Equal(split.Panel1.Width, tsbNew.Bounds.X);
+            Assert.True(tsbNew.Bounds.X >= tsbSummary.Bounds.Right);
+            manager.Close();
+        }
+
+        [Fact]
         public void LogColumnsSortAndKeepWidthsInSettings()
         {
             var manager = Start(Jobs);

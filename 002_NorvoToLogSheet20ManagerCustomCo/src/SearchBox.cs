@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
@@ -17,6 +18,26 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
             m_textBox.TextChanged += new EventHandler(m_textBox_TextChanged);
             this.Controls.Add(m_textBox);
             this.Height = m_textBox.PreferredHeight;
+        }
+
+        /// <summary>
+        /// The box keeps the size it is given: the docked text box asks for no width of its own, so
+        /// a host that sizes the box from its preferred size would otherwise make it 0 wide.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return this.Size;
+        }
+
+        /// <summary>
+        /// Behind the transparent box only the tool strip's background is drawn: Mono would also
+        /// draw the strip's buttons there, at their own places rather than the box's.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            e.Graphics.TranslateTransform(-this.Left, -this.Top);
+            this.InvokePaintBackground(this.Parent, e);
+            e.Graphics.ResetTransform();
         }
 
         public string SearchText

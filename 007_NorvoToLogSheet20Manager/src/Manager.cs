@@ -1607,6 +1607,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
             this.tvCriteria.SelectedNode = this.m_logsNode;
             this.m_lastNodeClicked = this.m_logsNode;
             this.NodeSelected(m_lastNodeClicked);
+
+            // Under Mono the left pane has no width yet in the constructor, so the spacer is sized
+            // again once the form is laid out.
+            this.ResizeToolbar();
         }
 
         private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
