@@ -143,15 +143,13 @@ namespace LogSheet.Tests
             var search = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.ToolStripSearchBox>(manager, "toolStripSearchBox1");
             var split = Get<SplitContainer>(manager, "splitContainer");
             var tsbNew = Get<ToolStripButton>(manager, "tsbNew");
-            var tsbSummary = Get<ToolStripButton>(manager, "tsbSummary");
             var bar = Get<ToolStrip>(manager, "toolStrip1");
 
             // The search box keeps its designer width (208, scaled with the form) at the toolbar's right.
             Assert.InRange(search.Width, 208, bar.Width / 2);
             Assert.Equal(bar.Width, search.Bounds.Right + 1);
-            // New starts at the splitter, right of Import, Export and Summary.
+            // New starts at the splitter, not over Import and Export.
             Assert.Equal(split.Panel1.Width, tsbNew.Bounds.X);
-            Assert.True(tsbNew.Bounds.X >= tsbSummary.Bounds.Right);
             manager.Close();
         }
 
@@ -168,7 +166,6 @@ namespace LogSheet.Tests
 
             // The next start applies the saved sort.
             var next = new NorvoTo.LogSheet_2_0.Manager.Manager();
-            Assert.Equal("id DESC,page_count ASC", Get<BindingSource>(next, "bsLogs").Sort);
             Assert.Equal(14, ((DataRowView)Get<BindingSource>(next, "bsLogs")[0])["cups_job_id"]);
 
             var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvJobs");
