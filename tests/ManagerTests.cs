@@ -135,7 +135,7 @@ namespace LogSheet.Tests
         }
 
         [Fact]
-        public void ToolbarGivesSearchBoxRoomAndPutsNewRightOfSplitter()
+        public void ToolbarGivesSearchBoxRoomAndPutsNewRightOfSplitterWhichIsKept()
         {
             var manager = Start(Jobs);
             manager.Show();
@@ -150,7 +150,12 @@ namespace LogSheet.Tests
             Assert.Equal(bar.Width, search.Bounds.Right + 1);
             // New starts at the splitter, not over Import and Export.
             Assert.Equal(split.Panel1.Width, tsbNew.Bounds.X);
+
+            // A moved splitter is kept for the next start.
+            split.SplitterDistance = 300;
             manager.Close();
+            Assert.Equal(300, Settings["SplitterDistance"]);
+            Assert.Equal(300, Get<SplitContainer>(new NorvoTo.LogSheet_2_0.Manager.Manager(), "splitContainer").SplitterDistance);
         }
 
         [Fact]

@@ -1224,6 +1224,8 @@ namespace NorvoTo.LogSheet_2_0.Manager
         {
             // Keeps the right-hand buttons aligned with the splitter.
             this.ResizeToolbar();
+            // The designer's binding does not write the setting under Mono.
+            Settings.Default.SplitterDistance = this.splitContainer.SplitterDistance;
         }
         #endregion
 
