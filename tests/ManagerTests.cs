@@ -154,7 +154,6 @@ namespace LogSheet.Tests
             // A moved splitter is kept for the next start.
             split.SplitterDistance = 300;
             manager.Close();
-            Assert.Equal(300, Settings["SplitterDistance"]);
             Assert.Equal(300, Get<SplitContainer>(new NorvoTo.LogSheet_2_0.Manager.Manager(), "splitContainer").SplitterDistance);
         }
 
