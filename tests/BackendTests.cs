@@ -20,6 +20,7 @@ namespace LogSheet.Tests
             PrintJob job = new PrintJob();
             job.DocumentName = "report.pdf";
             job.Pages = 3;
+            job.Paper = new PaperType(2100, 2970, "A4");
             Anchorage.GetAnchorage().PostJob(new JobPostedEventArgs(5, job));
             Anchorage.GetAnchorage().CompleteJob(new JobCompletedEventArgs(5, true));
             Anchorage.GetAnchorage().ShutdownBackend(new BackendShutdownEventArgs("Service stopping"));
@@ -27,6 +28,7 @@ namespace LogSheet.Tests
             Assert.Equal(5, posted.JobId);
             Assert.Equal("report.pdf", posted.JobDetails.DocumentName);
             Assert.Equal(3, posted.JobDetails.Pages);
+            Assert.True(posted.JobDetails.PaperSet);
             Assert.True(completed.Cancelled);
             Assert.Equal("Service stopping", shutdown.Reason);
         }

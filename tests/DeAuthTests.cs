@@ -3,6 +3,7 @@ extern alias DeAuthApp;
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using DeAuthApp::NorvoTo.LogSheet_2_0.Preferences;
 using Xunit;
 
@@ -27,6 +28,20 @@ namespace LogSheet.Tests
             Assert.DoesNotContain("<LicenseData>", text);
             Assert.Contains("<ServerName>print01</ServerName>", text);
             Assert.Null(new LogSheetPreferences().Common.LicenseData);
+
+            // An instance let go with an unsaved edit writes nothing.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Edit();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.DoesNotContain("unsaved", File.ReadAllText(file));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void Edit()
+        {
+            new LogSheetPreferences().Common.ServerName = "unsaved";
         }
     }
 }

@@ -96,6 +96,17 @@ namespace LogSheet.Tests
             var missing = Assert.Throws<MasqueradeException>(() => PrinterMasquerader.MasqueradePrinter("P1", @"\\srv"));
             Assert.Equal("The specified printer could not be accessed.", missing.Message);
             Assert.Throws<ArgumentException>(() => PrinterMasquerader.MasqueradePrinter(" ", " "));
+            Assert.Throws<ArgumentException>(() => PrinterMasquerader.MasqueradePrinter("P1", " "));
+            Assert.Throws<ArgumentException>(() => PrinterMasquerader.MasqueradePrinter(null, @"\\srv"));
+        }
+
+        [Fact]
+        public void PreferencesReadACorruptFileAsDefaults()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "CommonPreferences.xml"), "<CommonPreferences><ServerName>half");
+            Assert.Equal("No Server", new NorvoTo.LogSheet_2_0.Preferences.LogSheetPreferences(folder, folder).Common.ServerName);
         }
     }
 }

@@ -51,7 +51,7 @@ namespace LogSheet.Tests
         public void ExportJobsWritesCsvWithPageSubTotalLast()
         {
             FreshDatabase();
-            Exec("INSERT INTO job (page_count, copy_count, document_name, billing_id) VALUES (3, 2, 'a,b', 'X');");
+            Exec("INSERT INTO job (page_count, copy_count, media, media_type, document_name, billing_id) VALUES (3, 2, 'say \"hi\"', '\"Q\"', 'a,b', 'X');");
             string file = Path.GetTempFileName();
 
             Shared.Run("logSheetTool.exe", "--export_jobs " + file);
@@ -61,6 +61,8 @@ namespace LogSheet.Tests
             Assert.StartsWith("id,cups_job_id,page_count,copy_count,", lines[0]);
             Assert.EndsWith(",billing_id,page_sub_total", lines[0]);
             Assert.Contains(",\"a,b\",", lines[1]);
+            // Quotes in a value are doubled and kept.
+            Assert.Contains(",\"say \"\"hi\"\"\",\"\"\"Q\"\"\",", lines[1]);
             Assert.EndsWith(",X,6", lines[1]);
         }
 

@@ -78,6 +78,12 @@ namespace NorvoTo.CommonBackend.Backend
             Console.WriteLine("\r\nService stopped at " + DateTime.Now.ToString() + "\r\n=========================================\r\n\r\n");
         }
 
+        protected override void OnShutdown()
+        {
+            // A system shutdown stops the service the same way a stop request does.
+            OnStop();
+        }
+
         #region Component Designer generated code
  
         System.ComponentModel.IContainer components = null;

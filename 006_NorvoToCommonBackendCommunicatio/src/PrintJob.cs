@@ -159,7 +159,7 @@ namespace NorvoTo.CommonBackend.CommunicationsBridge
             get
             {
                 // The default is US Letter in tenths of a mm, which is 612 x 792 points. This
-                // getter checks the PageSize flag, and the setter sets PageSize as well.
+                // getter checks the PageSize flag, and the setter sets Paper and PageSize.
                 if ((_fields & PrintJobFields.PageSize) == 0)
                 {
                     _pageSize = new PaperType(2160, 2794, "Letter");
@@ -169,9 +169,8 @@ namespace NorvoTo.CommonBackend.CommunicationsBridge
             }
             set
             {
-                // Sets the PageSize bit, so PageSizeSet reports an assigned paper and PaperSet
-                // stays false.
-                _fields |= PrintJobFields.PageSize;
+                // Sets both bits, so PaperSet and PageSizeSet report an assigned paper.
+                _fields |= PrintJobFields.Paper | PrintJobFields.PageSize;
                 _pageSize = value;
             }
         }
@@ -355,7 +354,7 @@ namespace NorvoTo.CommonBackend.CommunicationsBridge
             }
         }
         /// <summary>
-        /// Tests the Paper bit, which no setter shown here sets.
+        /// Becomes true once the Paper setter has been called.
         /// </summary>
         public bool PaperSet
         {

@@ -148,9 +148,10 @@ Options:
 
                 // page_sub_total is appended as the last column of every job row. For example,
                 // page_count 3 and copy_count 2 give 6.
-                SQLiteCommand command = new SQLiteCommand("SELECT * " +
+                // Both are disposed when the try block ends, before the connection is closed.
+                using SQLiteCommand command = new SQLiteCommand("SELECT * " +
                     "FROM (select *, (page_count * copy_count) as \"page_sub_total\" FROM job);", conn);
-                SQLiteDataReader reader = command.ExecuteReader();
+                using SQLiteDataReader reader = command.ExecuteReader();
 
                 // Headers:
                 if (reader.HasRows == false)
@@ -186,11 +187,8 @@ Options:
                         // Escape double-quote and commas.
                         if (s.Contains("\"") || s.Contains(","))
                         {
-                            // Remove existing encapsulation.
-                            if (s.StartsWith("\"") && s.EndsWith("\"")) s = s.Trim( new char[]{ '\"' } );
-
-                            // Escape double-quote.
-                            if (s.Contains("\"")) s = s.Replace("\"", "\\\"");
+                            // Escape double-quote by doubling it, so quotes the value holds are kept.
+                            if (s.Contains("\"")) s = s.Replace("\"", "\"\"");
 
                             // Escape the entire value.
                             s = "\"" + s + "\"";

@@ -14,7 +14,9 @@ namespace FrontEnd
         {
             BinaryServerFormatterSinkProvider _ServerProvider = new BinaryServerFormatterSinkProvider();
             BinaryClientFormatterSinkProvider _ClientProvider = new BinaryClientFormatterSinkProvider();
-            _ServerProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+            // The back end only calls the anchor arm with event arguments, so the front end's own
+            // server channel deserializes no more than the low level allows.
+            _ServerProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 
             System.Collections.Hashtable _hashTable = new System.Collections.Hashtable();
             Random rand = new Random();

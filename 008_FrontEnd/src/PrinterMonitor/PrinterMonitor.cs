@@ -146,7 +146,7 @@ namespace PrinterMonitor {
         }
 
         public static bool MasqueradePrinter(string printerName, string serverName) {
-            if (printerName != null && printerName.Trim().Length <= 0 && serverName != null && serverName.Trim().Length <= 0) {
+            if (printerName == null || printerName.Trim().Length <= 0 || serverName == null || serverName.Trim().Length <= 0) {
                 throw new ArgumentException("A printer and server name must be specified in calls to ConvertPrinter");
             }
 

@@ -162,7 +162,13 @@ namespace NorvoTo.LogSheet_2_0.Preferences
 
         ~LogSheetPreferences()
         {
-            Save();
+            // Unsaved edits are written here only with auto-save on, and a failed write is
+            // dropped, because an exception on the finalizer thread ends the process.
+            if (AutoSaveChanges)
+            {
+                try { Save(); }
+                catch (Exception) { }
+            }
         }
 
         private void LoadPreferences()
@@ -174,7 +180,7 @@ namespace NorvoTo.LogSheet_2_0.Preferences
             _Common = new CommonPreferences();
 
             // A missing file is created from defaults and an existing one is read. A file that
-            // does not parse as the expected type throws and stops construction.
+            // does not parse as the expected type leaves the defaults.
             if (!File.Exists(UserFile))
                 SaveXML(UserFile, _User);
             else
@@ -262,7 +268,8 @@ namespace NorvoTo.LogSheet_2_0.Preferences
                 // Prefs is assigned only after Deserialize succeeds, so a parse error leaves the
                 // caller's object unchanged. If a class is renamed, older files fail to load. If a
                 // property is renamed, its old value is ignored and the default stays.
-                Prefs = (T)Serializer.Deserialize(Reader);
+                try { Prefs = (T)Serializer.Deserialize(Reader); }
+                catch (InvalidOperationException) { }
             }
         }
 

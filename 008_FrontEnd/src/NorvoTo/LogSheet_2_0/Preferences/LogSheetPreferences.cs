@@ -427,7 +427,13 @@ namespace NorvoTo.LogSheet_2_0.Preferences
         }
         ~LogSheetPreferences()
         {
-            Save();
+            // Unsaved edits are written here only with auto-save on, and a failed write is
+            // dropped, because an exception on the finalizer thread ends the process.
+            if (AutoSaveChanges)
+            {
+                try { Save(); }
+                catch (Exception) { }
+            }
         }
 
         #endregion
@@ -548,7 +554,9 @@ namespace NorvoTo.LogSheet_2_0.Preferences
             using (TextReader Reader = new StreamReader(FilePath))
             {
                 XmlSerializer Serializer = new XmlSerializer(Prefs.GetType());
-                Prefs = (T)Serializer.Deserialize(Reader);
+                // A corrupt or partly written file leaves the defaults in place.
+                try { Prefs = (T)Serializer.Deserialize(Reader); }
+                catch (InvalidOperationException) { }
             }
         }
 
