@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -56,6 +57,26 @@ namespace LogSheet.Tests
             {
                 throw e.InnerException;
             }
+        }
+
+        /// <summary>Runs the action, closes each message box it shows, and returns how many it showed.</summary>
+        public static int MessageBoxes(Action action)
+        {
+            int shown = 0;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        shown++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         public static T Get<T>(object target, string field)

@@ -30,8 +30,8 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
             set
             {
                 // Each setter unhooks the current list and then rebinds, so the list drives this
-                // node through only one handler. DataBind subscribes to DataSource, so DataSource
-                // must be non-null when it runs.
+                // node through only one handler. DataBind waits until both DataSource and
+                // DisplayMember are set, so the properties can be set in any order.
                 ClearDataBindings();
                 m_valueMember = value;
                 DataBind();
@@ -108,6 +108,9 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
         #region Privae Methods
         private void DataBind()
         {
+            // Nothing is bound until both DataSource and DisplayMember are set.
+            if (m_datasource == null || string.IsNullOrEmpty(m_displayMember))
+                return;
             // Subscribes and then replays a Reset, which fills the children from the list's
             // current contents.
             m_datasource.ListChanged += new ListChangedEventHandler(m_datasource_ListChanged);
@@ -123,20 +126,21 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
             {
 
                 case ListChangedType.ItemAdded:
-                    // The new child is appended at the end, not inserted at e.NewIndex.
+                    // The new child is inserted at e.NewIndex, so the children keep the list order.
                     object listItemAdded = this.DataSource[e.NewIndex];
                     BindableTreeNode newItem = this.AddBoundNode(listItemAdded);
-                    this.Nodes.Add(newItem);
+                    this.Nodes.Insert(e.NewIndex, newItem);
                     break;
 
                 case ListChangedType.ItemChanged:
                     // The changed item is matched to its child by comparing Tag with the item's
-                    // ValueMember value. The first match wins.
-                    object listItemChanged = this.DataSource[e.OldIndex];
+                    // ValueMember value, or with the item itself when ValueMember is empty, as
+                    // AddBoundNode set it. The first match wins.
+                    object listItemChanged = this.DataSource[e.NewIndex];
                     TreeNode treeItemChanged = null;
                     foreach (TreeNode node in this.Nodes)
                     {
-                        if (object.Equals(node.Tag, this.GetPropertyValue(listItemChanged, this.m_valueMember)))
+                        if (object.Equals(node.Tag, string.IsNullOrEmpty(this.m_valueMember) ? listItemChanged : this.GetPropertyValue(listItemChanged, this.m_valueMember)))
                         {
                             treeItemChanged = node;
                             break;
@@ -144,7 +148,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
                     }
                     if (treeItemChanged != null)
                         treeItemChanged.Text =
-                            this.GetPropertyValue(listItemChanged, this.m_displayMember).ToString();
+                            Convert.ToString(this.GetPropertyValue(listItemChanged, this.m_displayMember));
                     
                     break;
                 case ListChangedType.ItemDeleted:
@@ -170,7 +174,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
 
         private BindableTreeNode AddBoundNode(object listItem)
         {
-            BindableTreeNode newNode = new BindableTreeNode(this.GetPropertyValue(listItem, this.m_displayMember).ToString(), m_childNodeImageIndex, m_childeNodeSelectedImageIndex);
+            BindableTreeNode newNode = new BindableTreeNode(Convert.ToString(this.GetPropertyValue(listItem, this.m_displayMember)), m_childNodeImageIndex, m_childeNodeSelectedImageIndex);
             // Children share this node's context menu.
             newNode.ContextMenuStrip = this.ContextMenuStrip;
             if (string.IsNullOrEmpty(this.m_valueMember))
@@ -196,8 +200,10 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
         {
             string curProp = propChain.Dequeue();
 
-            // Looks up a public property by its exact name. A name that is not found at any step
-            // yields null.
+            // Looks up a public property by its exact name. A name that is not found at any step,
+            // or a null value before the last step, yields null.
+            if (obj == null)
+                return null;
             PropertyInfo prop = obj.GetType().GetProperty(curProp);
 
             if (prop != null)

@@ -37,6 +37,12 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
                         m_source.ListChanged -= new ListChangedEventHandler(m_source_ListChanged);
                     }
                     m_source = value;
+                    // A null source clears the binding and its rows.
+                    if (m_source == null)
+                    {
+                        this.Items.Clear();
+                        return;
+                    }
                     m_source.ListChanged += new ListChangedEventHandler(m_source_ListChanged);
                     // A Reset event rebuilds every row from the new source, so assigning the
                     // property fills the view at once.
@@ -137,10 +143,21 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
                         this.Items.RemoveAt(e.NewIndex);
                     }
                     break;
-                // Moved and changed records leave the existing rows untouched.
+                // Moved records leave the existing rows untouched.
                 case ListChangedType.ItemMoved:
                     break;
                 case ListChangedType.ItemChanged:
+                    {
+                        // The row's texts are rebuilt from the record in place, so the row keeps
+                        // its selection.
+                        if (e.NewIndex < 0 || e.NewIndex >= this.Items.Count)
+                            return;
+                        ListViewItem changed = CreateListViewItem(m_source[e.NewIndex]);
+                        ListViewItem item = this.Items[e.NewIndex];
+                        item.Tag = changed.Tag;
+                        for (int i = 0; i < changed.SubItems.Count; i++)
+                            item.SubItems[i].Text = changed.SubItems[i].Text;
+                    }
                     break;
                 // Reset and every other change type rebuild all rows. The rows are collected first
                 // and added in a single AddRange call.
@@ -209,7 +226,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
                     }
                     else
                     {
-                        item.Text = o.ToString();
+                        item.Text = Convert.ToString(o);
                     }
                 }
                 else // Format subitem
@@ -221,7 +238,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
                     }
                     else
                     {
-                        item.SubItems.Add(o.ToString());
+                        item.SubItems.Add(Convert.ToString(o));
                     }
                 }
             }
@@ -261,17 +278,18 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
             // write-back.
             base.OnAfterLabelEdit(e);
 
-            if (e.CancelEdit == false)
+            // A null label means the text was left as it was, so nothing is written.
+            if (e.CancelEdit == false && e.Label != null)
             {
                 // obj is the record tagged to the item
                 object obj = Items[e.Item].Tag;
                 DataColumnHeader dc = null;
 
-                // The label belongs to the column shown first on screen, found by DisplayIndex
-                // rather than by its position in m_columns.
+                // The label is the item's Text, which CreateListViewItem fills from the first
+                // column in m_columns, wherever that column is shown on screen.
                 foreach (DataColumnHeader dch in m_columns)
                 {
-                    if (dch.DisplayIndex == 0)
+                    if (dch.Index == 0)
                     {
                         dc = dch;
                         break;
