@@ -2,9 +2,11 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NorvoTo.LogSheet_2_0.Manager;
+using NorvoTo.LogSheet_2_0.Manager.CustomControls;
 using Xunit;
 using static LogSheet.Tests.ManagerHelper;
 
@@ -35,6 +37,7 @@ namespace LogSheet.Tests
             Assert.Contains("<Condition>Is this month</Condition>", lists);
             Assert.Contains("<Condition>Is previous month</Condition>", lists);
             Assert.Equal(0L, Shared.Scalar(Path.Combine(user, "core.db"), "SELECT COUNT(*) FROM job;"));
+            Assert.Equal(DateTime.UtcNow.ToString("yyyy-MM-dd"), Shared.Scalar(Path.Combine(user, "core.db"), "SELECT substr(ids_changed_time_stamp, 1, 10) FROM ids_timestamp;"));
         }
 
         [Fact]
@@ -68,6 +71,11 @@ namespace LogSheet.Tests
             Assert.Equal("logSheet 2 Manager", server.Text);
             Assert.Equal(0, Get<LogSheet2DataSet>(server, "dsLS2").job.Rows.Count);
             File.Delete(CommonDb);
+
+            // A file without the tables is not loaded, and the user is told.
+            string empty = Path.GetTempFileName();
+            Settings["DataPath"] = empty;
+            Assert.Equal(1, MessageBoxes(() => Call(server, "LoadData")));
         }
 
         [Fact]
@@ -77,13 +85,25 @@ namespace LogSheet.Tests
             var ds = Get<LogSheet2DataSet>(manager, "dsLS2");
 
             Call(manager, "tsbNew_Click", null, EventArgs.Empty);
+            Call(manager, "tsbNew_Click", null, EventArgs.Empty);
             Assert.Single(ds.ids.Select("txt = 'New Billing ID'"));
 
+            // Dropped lines are trimmed and blank ones skipped, as Import does.
             string file = Path.Combine(Path.GetTempPath(), "dropped ids.txt");
-            File.WriteAllText(file, "Z1\nACC1\nZ2\n");
+            File.WriteAllText(file, "Z1\nACC1\n Z2 \n\n");
             var data = new DataObject(DataFormats.FileDrop, new[] { file });
             Call(manager, "OnBillingIDDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.Equal(6, ds.ids.Rows.Count);
+            Assert.Single(ds.ids.Select("txt = 'Z2'"));
+
+            // Dragging selected IDs out writes their names.
+            var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvBillingIDs");
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            foreach (ListViewItem item in list.Items)
+                item.Selected = item.Text == "ACC1";
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Call(manager, "dlvBillingIDs_ItemDrag", null, new ItemDragEventArgs(MouseButtons.None));
+            Assert.Equal("ACC1", File.ReadAllText(Path.Combine(Path.GetTempPath(), "selected ids.txt")).Trim());
 
             ds.ids.Select("txt = 'B7'")[0].Delete();
             Call(manager, "OnClosing", new System.ComponentModel.CancelEventArgs());
@@ -175,6 +195,26 @@ namespace LogSheet.Tests
             var list = Get<NorvoTo.LogSheet_2_0.Manager.CustomControls.BindingSourceListView>(manager, "dlvJobs");
             list.Columns[2].Width = 0;
             Assert.Equal(0, Settings["LogsDocumentColumnWidth"]);
+
+            // Media after Media Type adds a sort of its own.
+            Func<string, int> column = field => list.Columns.Cast<DataColumnHeader>().First(c => c.Field == field).Index;
+            Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(column("media_type")));
+            Call(manager, "dlvJobs_ColumnClick", null, new ColumnClickEventArgs(column("media")));
+            Assert.StartsWith("media ASC,media_type ASC,", logs.Sort);
+
+            // Total Pages keeps its width and place like the other columns.
+            DataColumnHeader total = list.Columns[column("total_pages")];
+            total.Width = 0;
+            Assert.Equal(0, Settings["LogsTotalPagesWidth"]);
+            Call(manager, "dlvJobs_ColumnReordered", list, new ColumnReorderedEventArgs(total.DisplayIndex, 0, total));
+            Assert.Equal(0, Settings["LogsTotalPagesColumnDisplayOrder"]);
+        }
+
+        [Fact]
+        public void CheckForUpdatesTellsTheUserWhenTheFeedCannotBeReached()
+        {
+            var manager = Start("");
+            Assert.Equal(1, MessageBoxes(() => Call(manager, "checkForUpdatesToolStripMenuItem_Click", null, EventArgs.Empty)));
         }
 
         [Fact]

@@ -20,8 +20,9 @@ namespace LogSheet.Tests
         [Fact]
         public void SmartListsFilterTheJobList()
         {
-            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " +00:00";
-            string twoDaysAgo = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd") + " 08:00:00 +00:00";
+            // Stamps are stored in UTC.
+            string now = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") + " +00:00";
+            string twoDaysAgo = DateTime.Today.AddDays(-2).AddHours(8).ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") + " +00:00";
             var manager = Start(Jobs + "INSERT INTO job (page_count, copy_count, job_time_stamp) VALUES (1,1,'" + now + "'),(1,1,'" + twoDaysAgo + "');",
                 List("Big A", "all", "Pages", "Greater than", "2", "Billing ID", "Begins with", "A"),
                 List("Big or B", "any", "Pages", "Greater than", "2", "Billing ID", "Begins with", "B"),
@@ -37,11 +38,33 @@ namespace LogSheet.Tests
             Assert.Equal(4, Shown(manager, 4));
             Assert.Equal(DateTime.Now.AddDays(-2).Month == DateTime.Now.Month ? 2 : 1, Shown(manager, 5));
 
-            // Deleting a smart list shows all jobs again.
-            Call(manager, "tvCriteria_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Get<TreeNode>(manager, "m_logsNode").Nodes[0], MouseButtons.Left, 1, 0, 0));
+            // Today is the local day: where it starts at 10:00 UTC the day before, a job at 10:01 UTC then is shown.
+            Environment.SetEnvironmentVariable("TZ", "Pacific/Kiritimati");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                string start = DateTime.Today.AddMinutes(1).ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") + " +00:00";
+                Exec(UserDb, "DELETE FROM job; INSERT INTO job (page_count, copy_count, job_time_stamp) VALUES (1,1,'" + start + "');");
+                Call(manager, "reloadDBToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(1, Shown(manager, 2));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", null);
+                TimeZoneInfo.ClearCachedData();
+            }
+
+            // A smart list without conditions filters nothing.
+            Assert.Equal("", List("Empty", "all").GetFilter());
+
+            // Deleting a smart list shows all jobs again; Delete is then off until another list is clicked.
+            TreeNode first = Get<TreeNode>(manager, "m_logsNode").Nodes[0];
+            Get<TreeView>(manager, "tvCriteria").SelectedNode = first;
+            Call(manager, "tvCriteria_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(first, MouseButtons.Left, 1, 0, 0));
             Call(manager, "btnRemove_Click", null, EventArgs.Empty);
-            Assert.Equal(6, Get<BindingSource>(manager, "bsLogs").Count);
+            Assert.Single(Get<BindingSource>(manager, "bsLogs"));
             Assert.Equal(5, Get<TreeNode>(manager, "m_logsNode").Nodes.Count);
+            Assert.False(Get<ToolStripMenuItem>(manager, "deleteSmartListToolStripMenuItem").Enabled);
         }
 
         [Fact]
@@ -87,6 +110,25 @@ namespace LogSheet.Tests
 
             Call(manager, "ShowSummary", Get<TreeNode>(manager, "m_logsNode").Nodes[0]);
             Assert.Contains("The smart list &quot;None&quot; has no data to summarize.", Report("None"));
+        }
+
+        [Fact]
+        public void ReportKeepsBillingIdsApartAndReadsTheSameTwice()
+        {
+            string template = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "summaryReport.html");
+            File.Copy(Path.Combine(Shared.Bin, "summaryReport.html"), template, true);
+            object generator = Activator.CreateInstance(typeof(NorvoTo.LogSheet_2_0.Manager.Manager).Assembly.GetType("NorvoTo.LogSheet_2_0.Manager.ReportGenerator"));
+            // "A" + "BC" and "AB" + "C" are two rows; A's rows stay together around AB.
+            Call(generator, "AddDataRow", "A", "BC", "Plain", 1u, 1u, false);
+            Call(generator, "AddDataRow", "AB", "C", "Plain", 2u, 1u, false);
+            Call(generator, "AddDataRow", "A", "Letter", "Plain", 4u, 1u, false);
+
+            // Each read gives one Total row for each billing ID.
+            for (int read = 0; read < 2; read++)
+            {
+                string html = (string)generator.GetType().GetProperty("HTML").GetValue(generator);
+                Assert.Equal(2, html.Split(new[] { ">Total:<" }, StringSplitOptions.None).Length - 1);
+            }
         }
 
         static string Report(string title)

@@ -175,8 +175,9 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 this.idsTableAdapter.Fill(this.dsLS2.ids);
                 this.dsLS2.ids.EndLoadData();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MessageBox.Show("Failed to load the database. (" + e.Message + ").");
                 return;
             }
         }
@@ -266,7 +267,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
             new SQLiteCommand("CREATE TABLE job (id INTEGER PRIMARY KEY AUTOINCREMENT, cups_job_id int, page_count int, copy_count int, page_size_height float, page_size_width float, colour int, job_time_stamp TEXT, duplex int DEFAULT 0, device_uri TEXT, media TEXT, media_type TEXT, device_name TEXT, document_name TEXT, login_name TEXT,  host_name TEXT, app_name TEXT, billing_id TEXT)", connection).ExecuteNonQuery();
             // ids_timestamp holds a single row. The three triggers rewrite it on every insert, txt
             // update or delete in ids, so it records when the billing list last changed.
-            new SQLiteCommand("CREATE TABLE ids_timestamp (ids_changed_time_stamp TIMESTAMP); INSERT INTO \"ids_timestamp\" VALUES(strftime(\"%Y-%d-%m %H:%M:%S +0000\",'now')); CREATE TRIGGER update_ids AFTER UPDATE OF txt ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END; CREATE TRIGGER insert_ids AFTER INSERT ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END; CREATE TRIGGER delete_ids AFTER DELETE ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END;", connection).ExecuteNonQuery();
+            new SQLiteCommand("CREATE TABLE ids_timestamp (ids_changed_time_stamp TIMESTAMP); INSERT INTO \"ids_timestamp\" VALUES(strftime(\"%Y-%m-%d %H:%M:%S +0000\",'now')); CREATE TRIGGER update_ids AFTER UPDATE OF txt ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END; CREATE TRIGGER insert_ids AFTER INSERT ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END; CREATE TRIGGER delete_ids AFTER DELETE ON ids BEGIN UPDATE ids_timestamp SET ids_changed_time_stamp = strftime(\"%Y-%m-%d %H:%M:%S +0\",'now'); END;", connection).ExecuteNonQuery();
 
             connection.Close();
         }
@@ -398,6 +399,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
                         this.AddBillingID(line);
                     }
                 }
+                reader.Close();
             }
         }
 
@@ -477,7 +479,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
             // csSmartLists_Opening disable the delete items for the Logs root.
             m_smartLists.RemoveAt(m_smartLists.IndexOf((SmartList)m_lastNodeClicked.Tag));
             m_logsNode.Nodes.Remove(m_lastNodeClicked);
-            // After removal all jobs are shown again.
+            // After removal the Logs root is the selected and last clicked node, and all jobs are
+            // shown again.
+            this.tvCriteria.SelectedNode = this.m_logsNode;
+            this.m_lastNodeClicked = this.m_logsNode;
             this.NodeSelected(m_logsNode);
         }
 
@@ -621,7 +626,8 @@ namespace NorvoTo.LogSheet_2_0.Manager
 
             foreach (ListViewItem t in this.dlvBillingIDs.SelectedItems)
             {
-                sb.AppendLine(t.SubItems[1].Text);
+                // Sub-item 0 is the billing ID; sub-item 1 is the hidden id column.
+                sb.AppendLine(t.SubItems[0].Text);
             }
 
             dPath += ".txt";
@@ -747,8 +753,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
                         StreamReader reader = new StreamReader(File.OpenRead(path));
                         while (!reader.EndOfStream)
                         {
-                            string line = reader.ReadLine();
-                            this.AddBillingID(line);
+                            // Trimmed and blank lines skipped, as Import does.
+                            string line = reader.ReadLine().Trim();
+                            if (!String.IsNullOrEmpty(line))
+                                this.AddBillingID(line);
                         }
                         reader.Close();
                     }
@@ -981,7 +989,9 @@ namespace NorvoTo.LogSheet_2_0.Manager
             bool is_first = false;
             for ( ; index < columns.Count; index++ )
             {
-                if(columns[index].StartsWith(header.Field))
+                // The field is matched with the space before its direction, so "media" does not
+                // match "media_type ASC".
+                if(columns[index].StartsWith(header.Field + " "))
                 {
                     if (index == 0)
                     {
@@ -1142,6 +1152,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 {
                     Settings.Default.LogsTimestampColumnDisplayOrder = i;
                 }
+                else if (columns[i] == TotalPages)
+                {
+                    Settings.Default.LogsTotalPagesColumnDisplayOrder = i;
+                }
             }
         }
 
@@ -1218,6 +1232,10 @@ namespace NorvoTo.LogSheet_2_0.Manager
             {
                 Settings.Default.LogsTimestampColumnWidth = column.Width;
             }
+            else if (column == TotalPages)
+            {
+                Settings.Default.LogsTotalPagesWidth = column.Width;
+            }
         }
 
         private void splitContainer_SplitterMoved(object sender, SplitterEventArgs e)
@@ -1280,7 +1298,8 @@ namespace NorvoTo.LogSheet_2_0.Manager
         #region Billing IDs
         private void AddBillingID()
         {
-            this.dsLS2.ids.AddidsRow("New Billing ID");
+            // Added only if no row holds the text yet, since txt is UNIQUE in the database.
+            this.AddBillingID("New Billing ID");
         }
 
         private void DeleteBillingID()
@@ -1631,13 +1650,13 @@ namespace NorvoTo.LogSheet_2_0.Manager
         {
             try
             {
-                // _sparkle is still null if LoadData failed before creating it. The error then
-                // only goes to the console.
+                // _sparkle is still null if LoadData failed before creating it. The error is
+                // then shown to the user.
                 _sparkle.CheckForUpdatesAtUserRequest();
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         #region Windows Form Designer

@@ -173,11 +173,11 @@ namespace NorvoTo.LogSheet_2_0.Manager
         }
 
         /// <summary>
-        /// SortedDictionary enumerates keys in order. Because each key starts with the billing ID,
-        /// rows for the same billing ID come out next to each other, and BuildHTML relies on that
-        /// to close each group.
+        /// SortedDictionary enumerates keys in order. Because each key starts with the billing ID
+        /// and a "\0" that sorts ordinally before any other character, rows for the same billing ID
+        /// come out next to each other, and BuildHTML relies on that to close each group.
         /// </summary>
-        private SortedDictionary<string, BillingIDValues> BillingIDData = new SortedDictionary<string, BillingIDValues>();
+        private SortedDictionary<string, BillingIDValues> BillingIDData = new SortedDictionary<string, BillingIDValues>(StringComparer.Ordinal);
         private SortedDictionary<string, BillingIDCounter> BillingIDPageCount = new SortedDictionary<string, BillingIDCounter>();
         private StringBuilder DataTableRows = new StringBuilder();
         private StringBuilder SummaryLogo = new StringBuilder();
@@ -216,9 +216,9 @@ namespace NorvoTo.LogSheet_2_0.Manager
 
         public void AddDataRow(string BillingID, string Media, string MediaType, uint Pages, uint Copies, bool Color)
         {
-            // The key is a plain concatenation with no delimiter, so each distinct combination of
-            // the three strings forms one row.
-            string DictKey = BillingID + Media + MediaType;
+            // The three strings are joined with "\0", so each distinct combination of them forms
+            // one row, and "A" + "BC" stays apart from "AB" + "C".
+            string DictKey = BillingID + "\0" + Media + "\0" + MediaType;
             BillingIDValues newRow;
             if (BillingIDData.ContainsKey(DictKey))
             {
@@ -382,6 +382,8 @@ namespace NorvoTo.LogSheet_2_0.Manager
             double maxHeight = 350;
             double width = img.Width;
             double height = img.Height;
+            // Only the size is needed, so the image is released and the file is not kept locked.
+            img.Dispose();
 
             // The image is scaled to fit within 350x350 with its aspect ratio kept. For example,
             // 700x200 becomes 350x100 here. Width is checked first, so a tall image is narrowed
@@ -412,6 +414,9 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 _HTML.AppendFormat(EmptyListString, SmartListName);
                 return;
             }
+
+            // The rows are built afresh on every read, so reading HTML again does not repeat them.
+            DataTableRows = new StringBuilder();
 
             // lastRow tracks the previous row so the code can detect when the billing ID changes,
             // which is when a group ends.

@@ -20,9 +20,10 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
                 stringBuilder.Append(condition.GetFilter());
                 stringBuilder.Append(SmartListCondition.ct[this.Operator]);
             }
-            // Drops the trailing operator; ct is only filled once some condition has run, so an
-            // empty Conditions list throws here.
-            stringBuilder.Remove(stringBuilder.Length - SmartListCondition.ct[this.Operator].Length, SmartListCondition.ct[this.Operator].Length);
+            // Drops the trailing operator. An empty Conditions list gives an empty filter, which
+            // shows every job; ct is only filled once some condition has run.
+            if (stringBuilder.Length > 0)
+                stringBuilder.Remove(stringBuilder.Length - SmartListCondition.ct[this.Operator].Length, SmartListCondition.ct[this.Operator].Length);
             return stringBuilder.ToString();
         }
     }

@@ -100,10 +100,9 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
 
         private string GetFilterTime()
         {
-            // The day bounds take the local calendar date but are labelled UTC, so the "zzz"
-            // offset in DateFormat is written for a UTC kind value.
-            DateTime start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0, DateTimeKind.Utc);
-            DateTime end = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59, DateTimeKind.Utc);
+            // The day bounds are local times; they are turned into UTC when written below.
+            DateTime start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0, DateTimeKind.Local);
+            DateTime end = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59, DateTimeKind.Local);
             String filter_string = @"(job_time_stamp >= '{0}' AND job_time_stamp <= '{1}')";
             switch (this.Condition)
             {
@@ -155,7 +154,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
                         case "Hours":
                             // Hours end at the last second of the current hour; amount 2 at 14:20
                             // gives 13:00:00 through 14:59:59.
-                            end = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 59, 59, DateTimeKind.Utc);
+                            end = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 59, 59, DateTimeKind.Local);
                             start = end.AddHours(-1 * amount).AddSeconds(1);
                             break;
                         case "Days":
@@ -212,9 +211,9 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
                     break;
             }
 
-            // Both bounds are written with the UTC offset so the text compares consistently with
-            // stored stamps.
-            return String.Format(filter_string, start.ToString(SmartListCondition.DateFormat), end.ToString(SmartListCondition.DateFormat));
+            // Both bounds are turned from local time into UTC and written with the UTC offset, so
+            // the text compares consistently with stored stamps.
+            return String.Format(filter_string, start.ToUniversalTime().ToString(SmartListCondition.DateFormat), end.ToUniversalTime().ToString(SmartListCondition.DateFormat));
         }
     }
 }
