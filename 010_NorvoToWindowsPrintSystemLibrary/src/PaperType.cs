@@ -493,16 +493,14 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                 2160,
                 "JENV_KAKU3_ROTATED"));
 
-            // Width exceeds height here while the ROTATED entry below is the portrait one, the
-            // reverse of how the other rotated pairs are laid out.
             _pageSizes.Add(DMPAPER.JENV_YOU4, new PaperType(
-                2350,
                 1050,
+                2350,
                 "JENV_YOU4"));
 
             _pageSizes.Add(DMPAPER.JENV_YOU4_ROTATED, new PaperType(
-                1050,
                 2350,
+                1050,
                 "JENV_YOU4_ROTATED"));
 
             _pageSizes.Add(DMPAPER.LEDGER, new PaperType(
@@ -770,12 +768,11 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                 12192,
                 "ARC_E"));
 
-            // This entry reuses the name "ARC_E" given to ARCH_E above, so Name alone cannot tell
-            // the two apart; only the key does.
+            // ARCH E1 30 x 42 in
             _pageSizes.Add(DMPAPER.ARC_E_, new PaperType(
-                9144,
-                12192,
-                "ARC_E"));
+                7620,
+                10668,
+                "ARC_E1"));
 
             // ISO 216 A0 size paper
             _pageSizes.Add(DMPAPER.ISO_A0, new PaperType(

@@ -140,7 +140,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
             get { return _spoolerNup; }
             private set
             {
-                ValidFields |= Fields.PrintProcessor;
+                ValidFields |= Fields.SpoolerNup;
                 _spoolerNup = value;
             }
         }
@@ -150,7 +150,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
             get { return _scale; }
             private set
             {
-                ValidFields |= Fields.PrinterName;
+                ValidFields |= Fields.Scale;
                 _scale = value;
             }
         }
@@ -243,7 +243,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
             get { return _startTime; }
             private set
             {
-                ValidFields |= Fields.PrintQuality;
+                ValidFields |= Fields.StartTime;
                 _startTime = value;
             }
         }
@@ -373,7 +373,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
             get { return _status; }
             private set
             {
-                ValidFields |= NorvoTo.WindowsPrintSystemLibrary.PrintJob.Fields.Priority;
+                ValidFields |= NorvoTo.WindowsPrintSystemLibrary.PrintJob.Fields.Status;
                 _status = value;
             }
         }
@@ -936,8 +936,9 @@ namespace NorvoTo.WindowsPrintSystemLibrary
         void SetFields(JOB_INFO_2 info)
         {
             // pDevMode must point to a valid DEVMODE. A null pointer would fail in marshalling and
-            // end up in RefreshDetailed's catch.
+            // end up in RefreshDetailed's catch. It is FillJobInfo's copy, freed once read.
             DEVMODE mode = (DEVMODE)Marshal.PtrToStructure(info.pDevMode, typeof(DEVMODE));
+            Marshal.FreeHGlobal(info.pDevMode);
             // DEVMODE members are meaningful only when their DM bit is set in dmFields. Properties
             // guarded this way keep their previous value and flag when the bit is clear.
             if ((mode.dmFields & DM.COLLATE) != 0)
@@ -1477,6 +1478,15 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                 // to. This must happen before the finally clause frees the buffer those pointers
                 // refer to.
                 info = (T)Marshal.PtrToStructure(jobInfo, typeof(T));
+                // The DEVMODE of a JOB_INFO_2 lies in this buffer too, so it is copied into a
+                // buffer of its own, which SetFields frees once it has read it.
+                JOB_INFO_2 detailedInfo = info as JOB_INFO_2;
+                if (detailedInfo != null && detailedInfo.pDevMode != IntPtr.Zero)
+                {
+                    IntPtr devMode = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DEVMODE)));
+                    Marshal.StructureToPtr(Marshal.PtrToStructure(detailedInfo.pDevMode, typeof(DEVMODE)), devMode, false);
+                    detailedInfo.pDevMode = devMode;
+                }
             }
             finally
             {

@@ -82,41 +82,34 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
 
     protected bool ReleaseHandle() {
       if (IsInvalid) return true;
+      // Close releases the notification and the event and then marks the handle invalid, so it
+      // is still valid only if FindClose failed.
       Close();
-
-      // Close has already closed the notification and invalidated the event handle when the handle
-      // was valid, so this second close is reached only after that.
-      if (FindClosePrinterChangeNotificationImport(_waitHandle)) {
-        // The handle is marked invalid before the event is closed, so the SafeWaitHandle never
-        // closes the notification handle a second time after FindClose has released it.
-        _resetEvent.SafeWaitHandle.SetHandleAsInvalid();
-        _resetEvent.Close();
-
-        return true;
-      }  else  {
-        ErrorManager.RaiseInteropException(this, "Could not release a change object");
-        return false;
-      }
+      return IsInvalid;
     }
 
     private void NotificationCallback(object state, bool timedOut) {
-      // Re-registration comes first so a signal arriving while this callback runs is not missed.
-      _registeredHandle = ThreadPool.RegisterWaitForSingleObject(_resetEvent, NotificationCallback, _resetEvent, -1, true);
       // Cannot happen with the infinite timeout used here, but it is checked anyway.
       if (timedOut) return;
 
-      if (IsInvalid) {
-        ErrorManager.RaisePrinterWaitHandleException(this, "The wait handle was invalidated before the registered wait handle.");
-        return;
-      }
-
       PRINTER_CHANGE changes = 0;
       IntPtr info = IntPtr.Zero;
-      // Reading the next notification also resets the handle's signalled state; without this call
-      // the wait would fire again at once.
-      if (!FindNextPrinterChangeNotificationImport(_waitHandle, out changes, null, out info)) {
-        ErrorManager.RaiseInteropException(this, "A call to FindNextPrinterChangeNotification failed after a wait handle was triggered.");
-        return;
+      // Close takes the same lock, so the handle is not closed while it is read and registered.
+      lock (this) {
+        if (IsInvalid) {
+          ErrorManager.RaisePrinterWaitHandleException(this, "The wait handle was invalidated before the registered wait handle.");
+          return;
+        }
+
+        // Reading the next notification also resets the handle's signalled state; without this
+        // call the wait would fire again at once.
+        if (!FindNextPrinterChangeNotificationImport(_waitHandle, out changes, null, out info)) {
+          ErrorManager.RaiseInteropException(this, "A call to FindNextPrinterChangeNotification failed after a wait handle was triggered.");
+          return;
+        }
+        // Registered again only once the handle is reset, so this change does not start a second
+        // callback; a change arriving from now on signals the handle again and is not missed.
+        _registeredHandle = ThreadPool.RegisterWaitForSingleObject(_resetEvent, NotificationCallback, _resetEvent, -1, true);
       }
 
       NotificationField[] notifications = null;
@@ -125,26 +118,29 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
       // with null notifications.
       if (info != IntPtr.Zero) {
         // PRINTER_NOTIFY_INFO layout: Version, Flags and Count as three 4-byte fields, so Count is
-        // at offset 8 and the array begins at 12.
+        // at offset 8. The array begins at 12, or at 16 in a 64-bit process, where its entries
+        // hold a pointer and are aligned to 8 bytes.
         int count = Marshal.ReadInt32(info, 8);
         // With a count of zero the array stays null rather than empty.
         if (count > 0) notifications = new NotificationField[count];
-        IntPtr pInfoData = new IntPtr(info.ToInt64() + 4 + 4 + 4);
+        IntPtr pInfoData = new IntPtr(info.ToInt64() + (IntPtr.Size == 8 ? 16 : 12));
         PrinterNotificationType type;
         int dataSize;
         ushort field;
         IntPtr pData;
 
         for (int i = 0; i < count; i++) {
-          // Each PRINTER_NOTIFY_INFO_DATA is taken as 20 bytes: Type 2, Field 2, Reserved 4, Id 4,
-          // then an 8-byte union. This layout holds only for 32-bit pointers.
-          int infoOffset = 20 * i;
+          // Each PRINTER_NOTIFY_INFO_DATA is Type 2, Field 2, Reserved 4, Id 4, then a union of two
+          // 4-byte values or cbBuf and pBuf: 20 bytes with 32-bit pointers, while in a 64-bit
+          // process the union is aligned to 8 and pBuf is 8 bytes, giving 32.
+          int infoOffset = (IntPtr.Size == 8 ? 32 : 20) * i;
           IntPtr pStruct = new IntPtr(pInfoData.ToInt64() + infoOffset);
-          // The union begins at offset 12; numeric values are read from its first 4 bytes.
-          IntPtr pDataFieldOffset = new IntPtr(pStruct.ToInt64() + 2 + 2 + 4 + 4);
-          // In the union's pointer form, cbBuf comes first and pBuf follows at 4 bytes, so the
-          // buffer pointer is read at offset 16 of the entry.
-          pData = Marshal.ReadIntPtr(new IntPtr(pDataFieldOffset.ToInt64() + 4));
+          // The union begins at offset 12, or 16 in a 64-bit process; numeric values are read
+          // from its first 4 bytes.
+          IntPtr pDataFieldOffset = new IntPtr(pStruct.ToInt64() + (IntPtr.Size == 8 ? 16 : 12));
+          // In the union's pointer form, cbBuf comes first and pBuf follows at the pointer's
+          // alignment, 4 or 8 bytes on.
+          pData = Marshal.ReadIntPtr(new IntPtr(pDataFieldOffset.ToInt64() + IntPtr.Size));
 
           type = (PrinterNotificationType)(ushort)Marshal.ReadInt16(pStruct);
           // Fields not listed in either switch leave their array slot null, so consumers must skip
@@ -317,17 +313,24 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
     public event EventHandler<WaitHandleEventArgs> ChangeDetected;
 
     public void Close() {
-      // Unregisters first so no callback starts on a handle that is about to be closed.
-      if (_registeredHandle != null) _registeredHandle.Unregister(_resetEvent);
-      if (IsInvalid) return;
+      // The lock waits for a callback that is reading the handle and registering again; then the
+      // wait is unregistered so no callback starts on a handle that is about to be closed.
+      lock (this) {
+        if (_registeredHandle != null) _registeredHandle.Unregister(_resetEvent);
+        // The printer handle the constructor opened is closed too, once the notification is.
+        if (IsInvalid) { _printerHandle.Close(); return; }
 
-      if (FindClosePrinterChangeNotificationImport(_waitHandle)) {
-        _resetEvent.SafeWaitHandle.SetHandleAsInvalid();
-        _resetEvent.Close();
-        return;
-      }  else {
-        ErrorManager.RaiseInteropException(this, "Could not release a change object");
-        return;
+        if (FindClosePrinterChangeNotificationImport(_waitHandle)) {
+          _resetEvent.SafeWaitHandle.SetHandleAsInvalid();
+          _resetEvent.Close();
+          // Marked invalid, so a second Close or a late callback does not use the closed handle.
+          _waitHandle = IntPtr.Zero;
+          _printerHandle.Close();
+          return;
+        }  else {
+          ErrorManager.RaiseInteropException(this, "Could not release a change object");
+          return;
+        }
       }
     }
   }

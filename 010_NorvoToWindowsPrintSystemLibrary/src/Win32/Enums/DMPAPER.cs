@@ -114,8 +114,8 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         /// </summary>
         LAST = 118,
         LEDGER = 4,  /* Ledger 17 x 11 in                  */
-        LEGAL_EXTRA = 50,  /* Legal Extra 9 1/4 x 15 in          */
-        LETTER_EXTRA = 51,  /* Letter Extra 9 1/4 x 12 in         */
+        LEGAL_EXTRA = 51,  /* Legal Extra 9 1/4 x 15 in          */
+        LETTER_EXTRA = 50,  /* Letter Extra 9 1/4 x 12 in         */
         LETTER_EXTRA_TRANSVERSE = 56,  /* Letter Extra Transverse 9 1/4 x 12 in */
         LETTER_ROTATED = 75,  /* Letter Rotated 11 x 8 1/2 in       */
         LETTER_PLUS = 59,  /* Letter Plus 8 1/2 x 12 11/16 in    */
@@ -170,10 +170,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         ARC_C = 133,  /* ArchC 18 x 24 in                   */
         ARC_D = 134,  /* ArchD 24 x 36 in                   */
         ARC_E = 135,  /* ArchE 36 x 48 in                   */
-        /// <summary>
-        /// Carries the same size comment as ARC_E, but uses its own code, 192.
-        /// </summary>
-        ARC_E_ = 192, /* ArchE 36 x 48 in                   */
+        ARC_E_ = 192, /* ArchE1 30 x 42 in                  */
         /// <summary>
         /// The ISO_ members reuse the sizes of A2 to A5 and B4 under different codes. ISO_A4 is 138
         /// while A4 is 9, so compare by code, not by size.

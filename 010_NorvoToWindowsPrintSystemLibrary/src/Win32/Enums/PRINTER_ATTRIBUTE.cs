@@ -17,10 +17,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         HIDDEN = 0x00000020,
         KEEPPRINTEDJOBS = 0x00000100,
         LOCAL = 0x00000040,
-        /// <summary>
-        /// This has the same bit as DEFAULT, so a set 0x4 bit matches both names.
-        /// </summary>
-        NETWORK = 0x00000004,
+        NETWORK = 0x00000010,
         PUBLISHED = 0x00002000,
         QUEUED = 0x00000001,
         RAW_ONLY = 0x00001000,
