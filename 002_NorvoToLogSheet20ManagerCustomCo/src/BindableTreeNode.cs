@@ -12,10 +12,10 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
     /// </summary>
     public class BindableTreeNode : TreeNode
     {
-        public int ChildeNodeSelectedImageIndex
+        public int ChildNodeSelectedImageIndex
         {
-            get { return m_childeNodeSelectedImageIndex; }
-            set { m_childeNodeSelectedImageIndex = value; }
+            get { return m_childNodeSelectedImageIndex; }
+            set { m_childNodeSelectedImageIndex = value; }
         }
 
         public int ChildNodeImageIndex
@@ -64,7 +64,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
         private string m_displayMember;
         private string m_valueMember;
         private int m_childNodeImageIndex;
-        private int m_childeNodeSelectedImageIndex;
+        private int m_childNodeSelectedImageIndex;
 
         #region Public Methods
         /// <summary>
@@ -105,7 +105,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
         }
         #endregion
 
-        #region Privae Methods
+        #region Private Methods
         private void DataBind()
         {
             // Nothing is bound until both DataSource and DisplayMember are set.
@@ -174,7 +174,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.CustomControls
 
         private BindableTreeNode AddBoundNode(object listItem)
         {
-            BindableTreeNode newNode = new BindableTreeNode(Convert.ToString(this.GetPropertyValue(listItem, this.m_displayMember)), m_childNodeImageIndex, m_childeNodeSelectedImageIndex);
+            BindableTreeNode newNode = new BindableTreeNode(Convert.ToString(this.GetPropertyValue(listItem, this.m_displayMember)), m_childNodeImageIndex, m_childNodeSelectedImageIndex);
             // Children share this node's context menu.
             newNode.ContextMenuStrip = this.ContextMenuStrip;
             if (string.IsNullOrEmpty(this.m_valueMember))

@@ -333,7 +333,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
         private void SetupTreeViewNodes()
         {
             m_logsNode = new BindableTreeNode("Logs");
-            m_logsNode.ChildeNodeSelectedImageIndex = 1;
+            m_logsNode.ChildNodeSelectedImageIndex = 1;
             m_logsNode.ChildNodeImageIndex = 1;
             m_logsNode.ContextMenuStrip = csSmartLists;
             // Each node's Tag holds its SmartList. Handlers treat a null Tag as the Logs root.
@@ -341,7 +341,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
             foreach (SmartList smartList in m_smartLists)
             {
                 BindableTreeNode treeNode = new BindableTreeNode(smartList.Name);
-                treeNode.ChildeNodeSelectedImageIndex = 1;
+                treeNode.ChildNodeSelectedImageIndex = 1;
                 treeNode.ChildNodeImageIndex = 1;
                 treeNode.ContextMenuStrip = csSmartLists;
                 treeNode.Tag = smartList;
@@ -460,7 +460,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
             int i = m_smartLists.Count - 1;
 
             BindableTreeNode treeNode = new BindableTreeNode(m_smartLists[i].Name);
-            treeNode.ChildeNodeSelectedImageIndex = 1;
+            treeNode.ChildNodeSelectedImageIndex = 1;
             treeNode.ChildNodeImageIndex = 1;
             treeNode.ContextMenuStrip = csSmartLists;
             treeNode.Tag = m_smartLists[i];
