@@ -251,12 +251,12 @@ namespace NorvoTo.LogSheet_2_0.Preferences
         private void SaveXML(string FilePath, object Prefs)
         {
             // StreamWriter truncates an existing file and writes UTF-8.
-            using (TextWriter Writter = new StreamWriter(FilePath))
+            using (TextWriter Writer = new StreamWriter(FilePath))
             {
                 // Serializes by the runtime type, so Prefs must not be null. The root element
                 // takes the class name, for example UserPreferences.
                 XmlSerializer Serializer = new XmlSerializer(Prefs.GetType());
-                Serializer.Serialize(Writter, Prefs);
+                Serializer.Serialize(Writer, Prefs);
             }
         }
 
