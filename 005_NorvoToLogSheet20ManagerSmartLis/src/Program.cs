@@ -81,19 +81,19 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartListFileGenerator
 			m_dateTimeStampType = dataSet.DataType.AddDataTypeRow(Guid.NewGuid(), 0);
 			// Relative date templates hold no placeholder, so the filters built on them pass an
 			// empty value.
-			m_dateOperators.Add(ComparisonOperator.Today, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Today", m_dateTimeStampType, " = #today# ", 10));
-			m_dateOperators.Add(ComparisonOperator.Yesterday, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Yesterday", m_dateTimeStampType, " = #yesterday# ", 11));
-			m_dateOperators.Add(ComparisonOperator.ThisWeek, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Week", m_dateTimeStampType, " = #thisWeek# ", 12));
-			m_dateOperators.Add(ComparisonOperator.LastWeek, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Week", m_dateTimeStampType, " = #lastWeek# ", 13));
-			m_dateOperators.Add(ComparisonOperator.ThisMonth, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Month", m_dateTimeStampType, " = #thisMonth# ", 14));
-			m_dateOperators.Add(ComparisonOperator.LastMonth, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Month", m_dateTimeStampType, " = #lastMonth# ", 15));
-			m_dateOperators.Add(ComparisonOperator.ThisYear, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Year", m_dateTimeStampType, " = #thisYear# ", 16));
-			m_dateOperators.Add(ComparisonOperator.LastYear, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Year", m_dateTimeStampType, " = #lastYear# ", 17));
-			m_dateOperators.Add(ComparisonOperator.IsOnOrAfter, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is On Or After", m_dateTimeStampType, " >= #placeholder# ", 19));
-			m_dateOperators.Add(ComparisonOperator.IsOnOrBefore, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is On Or Before", m_dateTimeStampType, " <= #placeholder# ", 20));
-			m_dateOperators.Add(ComparisonOperator.IsAfter, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is After", m_dateTimeStampType, " > #placeholder# ", 21));
-			m_dateOperators.Add(ComparisonOperator.IsBefore, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Before", m_dateTimeStampType, " < #placeholder# ", 22));
-			m_dateOperators.Add(ComparisonOperator.IsEqualTo, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Equal To", m_dateTimeStampType, " = #placeholder# ", 23));
+			m_dateOperators.Add(ComparisonOperator.Today, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Today", m_dateTimeStampType, " = #today# ", (int)ComparisonOperator.Today));
+			m_dateOperators.Add(ComparisonOperator.Yesterday, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Yesterday", m_dateTimeStampType, " = #yesterday# ", (int)ComparisonOperator.Yesterday));
+			m_dateOperators.Add(ComparisonOperator.ThisWeek, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Week", m_dateTimeStampType, " = #thisWeek# ", (int)ComparisonOperator.ThisWeek));
+			m_dateOperators.Add(ComparisonOperator.LastWeek, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Week", m_dateTimeStampType, " = #lastWeek# ", (int)ComparisonOperator.LastWeek));
+			m_dateOperators.Add(ComparisonOperator.ThisMonth, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Month", m_dateTimeStampType, " = #thisMonth# ", (int)ComparisonOperator.ThisMonth));
+			m_dateOperators.Add(ComparisonOperator.LastMonth, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Month", m_dateTimeStampType, " = #lastMonth# ", (int)ComparisonOperator.LastMonth));
+			m_dateOperators.Add(ComparisonOperator.ThisYear, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is This Year", m_dateTimeStampType, " = #thisYear# ", (int)ComparisonOperator.ThisYear));
+			m_dateOperators.Add(ComparisonOperator.LastYear, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Last Year", m_dateTimeStampType, " = #lastYear# ", (int)ComparisonOperator.LastYear));
+			m_dateOperators.Add(ComparisonOperator.IsOnOrAfter, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is On Or After", m_dateTimeStampType, " >= #placeholder# ", (int)ComparisonOperator.IsOnOrAfter));
+			m_dateOperators.Add(ComparisonOperator.IsOnOrBefore, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is On Or Before", m_dateTimeStampType, " <= #placeholder# ", (int)ComparisonOperator.IsOnOrBefore));
+			m_dateOperators.Add(ComparisonOperator.IsAfter, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is After", m_dateTimeStampType, " > #placeholder# ", (int)ComparisonOperator.IsAfter));
+			m_dateOperators.Add(ComparisonOperator.IsBefore, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Before", m_dateTimeStampType, " < #placeholder# ", (int)ComparisonOperator.IsBefore));
+			m_dateOperators.Add(ComparisonOperator.IsEqualTo, dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is Equal To", m_dateTimeStampType, " = #placeholder# ", (int)ComparisonOperator.IsEqualTo));
 
 			m_booleanType = dataSet.DataType.AddDataTypeRow(Guid.NewGuid(), 3);
 			dataSet.ComparisonOperator.AddComparisonOperatorRow(Guid.NewGuid(), "Is True", m_booleanType, " <> 0 ", 24);
