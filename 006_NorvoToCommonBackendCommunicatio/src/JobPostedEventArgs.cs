@@ -23,9 +23,9 @@ namespace NorvoTo.CommonBackend.CommunicationsBridge
         /// JobId and JobDetails.JobID are stored separately, and nothing here checks that they
         /// agree.
         /// </summary>
-        public JobPostedEventArgs(int _jobId, PrintJob jobDetails)
+        public JobPostedEventArgs(int jobId, PrintJob jobDetails)
         {
-            this._jobId = _jobId;
+            this._jobId = jobId;
             this._jobDetails = jobDetails;
         }
     }
