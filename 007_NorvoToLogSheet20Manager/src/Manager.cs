@@ -96,7 +96,6 @@ namespace NorvoTo.LogSheet_2_0.Manager
             {
                 // First set up the databse paths
                 string path = Settings.Default.DataPath;
-                string last_folder = Path.GetFullPath(Application.UserAppDataPath.Replace("\\"+Application.ProductVersion, ""));
                 String common_data_path = Path.GetFullPath(Application.CommonAppDataPath.Replace("\\" + Application.ProductVersion, ""));
                 this.SetConnectionStrings(path);
 
@@ -200,15 +199,15 @@ namespace NorvoTo.LogSheet_2_0.Manager
         private void GetDatabasePath()
         {
             // The database file path.
-            string prefered_path = Application.UserAppDataPath.Replace("\\"+Application.ProductVersion, "") + "\\core.db";
+            string preferred_path = Application.UserAppDataPath.Replace("\\"+Application.ProductVersion, "") + "\\core.db";
             String common_data_path = Application.CommonAppDataPath.Replace("\\" + Application.ProductVersion, "") + "\\core.db";
 
             // A per-user database is always created if missing, even when another path ends up
             // being used.
-            if (!File.Exists(prefered_path))
+            if (!File.Exists(preferred_path))
             {
                 // If the database doesn't exist, create one.
-                CreateDB(prefered_path);
+                CreateDB(preferred_path);
             }
 
             // Precedence: the saved path if that file exists, then the shared database if present,
@@ -223,7 +222,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 {
                     this.Text = "logSheet 2 Server Manager";
                 }
-                else if (path== prefered_path)
+                else if (path== preferred_path)
                 {
                     this.Text = "logSheet 2 Manager";
                 }
@@ -236,7 +235,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
             else
             {
                 this.Text = "logSheet 2 Manager";
-                path = prefered_path;
+                path = preferred_path;
             }
 
             // Sets the setting to the database file path.
@@ -251,13 +250,12 @@ namespace NorvoTo.LogSheet_2_0.Manager
         /// <param name="filePath"></param>
         public void CreateDB(string filePath)
         {
-            var connetionString = "Data Source=" + filePath;
+            var connectionString = "Data Source=" + filePath;
             // CreateFile creates an empty file and replaces any existing one. It is only called
             // here after File.Exists has returned false.
             SQLiteConnection.CreateFile(filePath);
 
-            SQLiteConnection connection = new SQLiteConnection();
-            connection = new SQLiteConnection(connetionString);
+            SQLiteConnection connection = new SQLiteConnection(connectionString);
 
             connection.Open();
 
