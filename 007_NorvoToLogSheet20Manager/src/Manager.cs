@@ -1521,7 +1521,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
                 string media_type = null;
                 uint pages = 0;
                 uint copies = 0;
-                int is_nup = 0;
+                int is_color = 0;
 
                 foreach (System.Data.DataRowView view in bsLogs.List)
                 {
@@ -1529,7 +1529,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
                     {
                         // Typed row properties throw on null columns, so each field falls back to
                         // a default. Defaults: billing ID "", media "Letter", media type
-                        // "Unspecified", pages 1, copies 1, is_nup 1.
+                        // "Unspecified", pages 1, copies 1, is_color 1.
                         billing_id = view.Row.GetType().GetProperty("billing_id").GetValue(view.Row, null) as String ?? "None";
                     }
                     catch
@@ -1567,11 +1567,11 @@ namespace NorvoTo.LogSheet_2_0.Manager
                     {
                         // A colour value of 1 gives true and any other value false. A null colour
                         // counts as true.
-                        is_nup = ((Int32)view.Row.GetType().GetProperty("colour").GetValue(view.Row, null)) == 1 ? 1 : 0;
+                        is_color = ((Int32)view.Row.GetType().GetProperty("colour").GetValue(view.Row, null)) == 1 ? 1 : 0;
                     }
                     catch
                     {
-                        is_nup = 1;
+                        is_color = 1;
                     }
 
                     try
@@ -1583,7 +1583,7 @@ namespace NorvoTo.LogSheet_2_0.Manager
                         copies = 1;
                     }
 
-                    generator.AddDataRow(billing_id, media, media_type, pages, copies, Convert.ToBoolean(is_nup));
+                    generator.AddDataRow(billing_id, media, media_type, pages, copies, Convert.ToBoolean(is_color));
                 }
 
                 generator.SmartListName = node.Text;

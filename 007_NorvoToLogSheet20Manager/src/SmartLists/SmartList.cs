@@ -18,12 +18,12 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
             foreach (SmartListCondition condition in this.Conditions)
             {
                 stringBuilder.Append(condition.GetFilter());
-                stringBuilder.Append(SmartListCondition.ct[this.Operator]);
+                stringBuilder.Append(SmartListCondition.ConversionTable[this.Operator]);
             }
             // Drops the trailing operator. An empty Conditions list gives an empty filter, which
-            // shows every job; ct is only filled once some condition has run.
+            // shows every job; ConversionTable is only filled once some condition has run.
             if (stringBuilder.Length > 0)
-                stringBuilder.Remove(stringBuilder.Length - SmartListCondition.ct[this.Operator].Length, SmartListCondition.ct[this.Operator].Length);
+                stringBuilder.Remove(stringBuilder.Length - SmartListCondition.ConversionTable[this.Operator].Length, SmartListCondition.ConversionTable[this.Operator].Length);
             return stringBuilder.ToString();
         }
     }

@@ -8,7 +8,7 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
     public struct SmartListCondition
     {
         private const String DateFormat = "yyyy-MM-dd HH:mm:ss zzz";
-        public static Dictionary<String, String> ct = new Dictionary<string, string>();
+        public static Dictionary<String, String> ConversionTable = new Dictionary<string, string>();
         private static bool BuiltTable = false;
         public String Key;
         public String Condition;
@@ -21,60 +21,60 @@ namespace NorvoTo.LogSheet_2_0.Manager.SmartLists
         private static void BuildConversionTable()
         {
             if (BuiltTable) return;
-            ct["Application"]               = "app_name";
-            ct["Billing ID"]                = "billing_id";
-            ct["Colour"]                    = "colour";
-            ct["Copies"]                    = "copy_count";
-            ct["Cups ID"]                   = "cups_job_id";
-            ct["Device URI"]                = "device_uri";
-            ct["Document Name"]             = "document_name";
-            ct["Duplex"]                    = "duplex";
-            ct["Host Name"]                 = "host_name";
-            ct["Media"]                     = "media";
-            ct["Media Type"]                = "media_type";
-            ct["Pages"]                     = "page_count";
-            ct["Pages Height"]              = "page_size_height";
-            ct["Pages Width"]               = "page_size_width";
-            ct["Printer"]                   = "device_name";
-            ct["Time Date Stamp"]           = "job_time_stamp";
-            ct["User"]                      = "login_name";
-            ct["Contains"]                  = " LIKE '%placeholder%' ";
-            ct["Does not contain"]          = " NOT LIKE '%placeholder%' ";
-            ct["Begins with"]               = " LIKE 'placeholder%' ";
-            ct["Ends with"]                 = " LIKE '%placeholder' ";
-            ct["Is equal to"]               = " = placeholder ";
-            ct["Greater than"]              = " > placeholder ";
-            ct["Greater than or equal to"]  = " >= placeholder ";
-            ct["Less than"]                 = " < placeholder ";
-            ct["Less than or equal to"]     = " <= placeholder ";
-            ct["Is on"]                     = " <> 0 ";
-            ct["Is off"]                    = " = 0 ";
-            ct["any"]                       = " OR ";
-            ct["all"]                       = " AND ";
+            ConversionTable["Application"]               = "app_name";
+            ConversionTable["Billing ID"]                = "billing_id";
+            ConversionTable["Colour"]                    = "colour";
+            ConversionTable["Copies"]                    = "copy_count";
+            ConversionTable["Cups ID"]                   = "cups_job_id";
+            ConversionTable["Device URI"]                = "device_uri";
+            ConversionTable["Document Name"]             = "document_name";
+            ConversionTable["Duplex"]                    = "duplex";
+            ConversionTable["Host Name"]                 = "host_name";
+            ConversionTable["Media"]                     = "media";
+            ConversionTable["Media Type"]                = "media_type";
+            ConversionTable["Pages"]                     = "page_count";
+            ConversionTable["Pages Height"]              = "page_size_height";
+            ConversionTable["Pages Width"]               = "page_size_width";
+            ConversionTable["Printer"]                   = "device_name";
+            ConversionTable["Time Date Stamp"]           = "job_time_stamp";
+            ConversionTable["User"]                      = "login_name";
+            ConversionTable["Contains"]                  = " LIKE '%placeholder%' ";
+            ConversionTable["Does not contain"]          = " NOT LIKE '%placeholder%' ";
+            ConversionTable["Begins with"]               = " LIKE 'placeholder%' ";
+            ConversionTable["Ends with"]                 = " LIKE '%placeholder' ";
+            ConversionTable["Is equal to"]               = " = placeholder ";
+            ConversionTable["Greater than"]              = " > placeholder ";
+            ConversionTable["Greater than or equal to"]  = " >= placeholder ";
+            ConversionTable["Less than"]                 = " < placeholder ";
+            ConversionTable["Less than or equal to"]     = " <= placeholder ";
+            ConversionTable["Is on"]                     = " <> 0 ";
+            ConversionTable["Is off"]                    = " = 0 ";
+            ConversionTable["any"]                       = " OR ";
+            ConversionTable["all"]                       = " AND ";
             BuiltTable = true;
         }
 
         public string GetFilter()
         {
             BuildConversionTable();
-            // Key must be one of the field names in ct; any other key throws KeyNotFoundException,
-            // as does an unknown Condition below.
-            String filter = ct[Key];
+            // Key must be one of the field names in ConversionTable; any other key throws
+            // KeyNotFoundException, as does an unknown Condition below.
+            String filter = ConversionTable[Key];
             switch (Key)
             {
                 case "Colour":
                 case "Duplex":
                     // Colour and Duplex are on/off fields, so Condition maps straight to a full
                     // comparison and Value is not used.
-                    filter += ct[Condition];
+                    filter += ConversionTable[Condition];
                     break;
                 case "Time Date Stamp":
                     // The time stamp builds its whole expression itself, replacing the column name
-                    // taken from ct above.
+                    // taken from ConversionTable above.
                     filter = GetFilterTime();
                     break;
                 default:
-                    String template = ct[Condition];
+                    String template = ConversionTable[Condition];
                     // Quoted LIKE templates take the value with single quotes doubled so it cannot
                     // end the literal early.
                     String literal = this.Value == null ? null : this.Value.Replace("'", "''");
