@@ -41,7 +41,7 @@ namespace FrontEnd
                     _Pier.JobPosted += new JobPostedHandler(_AnchorArm.JobPostedHandler);
                     _AnchorArm.JobPosted += new JobPostedHandler(JobPostedHandler);
                     _Pier.JobCompleted += new JobCompletedHandler(_AnchorArm.JobCompletedHandler);
-                    _AnchorArm.JobCompleted += new JobCompletedHandler(JobCompletedhandler);
+                    _AnchorArm.JobCompleted += new JobCompletedHandler(JobCompletedHandler);
                     _Pier.BackendShutdown += new BackendShutdownHandler(_AnchorArm.BackendShutdownHandler);
                     _AnchorArm.BackendShutdown += new BackendShutdownHandler(BackendShutdownHandler);
                 }
@@ -59,7 +59,7 @@ namespace FrontEnd
             if (JobPosted != null)
                 JobPosted(e);
         }
-        private void JobCompletedhandler(JobCompletedEventArgs e)
+        private void JobCompletedHandler(JobCompletedEventArgs e)
         {
             if (JobCompleted != null)
                 JobCompleted(e);

@@ -405,7 +405,7 @@ namespace NorvoTo.LogSheet_2_0.Preferences
 
         #endregion
 
-        #region Conscturctor and Deconstructor
+        #region Constructor and Destructor
 
         public LogSheetPreferences()
         {
