@@ -174,7 +174,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
 
             // The transverse entries keep the same width and height as their plain counterpart;
             // only the key and name tell them apart.
-            _pageSizes.Add(DMPAPER.A3_EXTRA_TRAVERSE, new PaperType(
+            _pageSizes.Add(DMPAPER.A3_EXTRA_TRANSVERSE, new PaperType(
                 3220,
                 4450,
                 "A3_EXTRA_TRANSVERSE"));
@@ -186,7 +186,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
 
             // The name string is what Name reports and may differ from the key's spelling, so
             // lookups should go by the DMPAPER key rather than the name.
-            _pageSizes.Add(DMPAPER.A3_TRAVERSE, new PaperType(
+            _pageSizes.Add(DMPAPER.A3_TRANSVERSE, new PaperType(
                 2970,
                 4200,
                 "A3_TRAVERSE"));
@@ -769,7 +769,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                 "ARC_E"));
 
             // ARCH E1 30 x 42 in
-            _pageSizes.Add(DMPAPER.ARC_E_, new PaperType(
+            _pageSizes.Add(DMPAPER.ARC_E1, new PaperType(
                 7620,
                 10668,
                 "ARC_E1"));

@@ -1371,7 +1371,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                             TrueTypeOption = PrintJobTrueTypeOptions.Bitmap;
                             break;
                         }
-                    case DMTT.DONWLOAD_OUTLINE:
+                    case DMTT.DOWNLOAD_OUTLINE:
                         {
                             TrueTypeOption = PrintJobTrueTypeOptions.Download_Outline;
                             break;

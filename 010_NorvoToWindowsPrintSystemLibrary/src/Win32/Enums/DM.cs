@@ -35,7 +35,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         FORMNAME = 0x00010000,
         LOGPIXELS = 0x00020000,
         BITSPERPEL = 0x00040000,
-        PESWIDTH = 0x00080000,
+        PELSWIDTH = 0x00080000,
         PELSHEIGHT = 0x00100000,
         DISPLAYFLAGS = 0x00200000,
         DISPLAYFREQUENCY = 0x00400000,

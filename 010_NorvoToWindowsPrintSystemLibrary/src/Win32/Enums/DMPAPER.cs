@@ -33,13 +33,13 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         A2 = 66,  /* A2 420 x 594 mm                    */
         A3 = 8,  /* A3 297 x 420 mm                    */
         A3_EXTRA = 63,  /* A3 Extra 322 x 445 mm              */
-        A3_EXTRA_TRAVERSE = 68,  /* A3 Extra Transverse 322 x 445 mm   */
+        A3_EXTRA_TRANSVERSE = 68,  /* A3 Extra Transverse 322 x 445 mm   */
         /// <summary>
         /// Rotated sizes swap width and height: 420 x 297 against A3's 297 x 420. They have their
         /// own codes, 76 to 89, rather than being derived from the upright size.
         /// </summary>
         A3_ROTATED = 76,  /* A3 Rotated 420 x 297 mm            */
-        A3_TRAVERSE = 67,  /* A3 Transverse 297 x 420 mm         */
+        A3_TRANSVERSE = 67,  /* A3 Transverse 297 x 420 mm         */
         A4 = 9,  /* A4 210 x 297 mm                    */
         A4_EXTRA = 53,  /* A4 Extra 9.27 x 12.69 in           */
         A4_PLUS = 60,  /* A4 Plus 210 x 330 mm               */
@@ -170,7 +170,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
         ARC_C = 133,  /* ArchC 18 x 24 in                   */
         ARC_D = 134,  /* ArchD 24 x 36 in                   */
         ARC_E = 135,  /* ArchE 36 x 48 in                   */
-        ARC_E_ = 192, /* ArchE1 30 x 42 in                  */
+        ARC_E1 = 192, /* ArchE1 30 x 42 in                  */
         /// <summary>
         /// The ISO_ members reuse the sizes of A2 to A5 and B4 under different codes. ISO_A4 is 138
         /// while A4 is 9, so compare by code, not by size.

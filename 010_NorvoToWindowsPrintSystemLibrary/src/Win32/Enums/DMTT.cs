@@ -11,7 +11,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary.Win32.Enums
     {
         BITMAP = 1,
         DOWNLOAD = 2,
-        DONWLOAD_OUTLINE = 4,
+        DOWNLOAD_OUTLINE = 4,
         SUBDEV = 3,
     }
 }
