@@ -995,7 +995,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                     // maps to DeviceDependent.
                     default:
                         {
-                            if (mode.dmDitherType < (DMDITHER)0x100)
+                            if (mode.dmDitherType < DMDITHER.USER)
                             {
                                 DitherType = PrintJobDitherType.DeviceDependent;
                             }
@@ -1065,7 +1065,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                         }
                     default:
                         {
-                            if (mode.dmICMIntent < (DMICM)0x100)
+                            if (mode.dmICMIntent < DMICM.USER)
                             {
                                 ICMIntent = PrintJobICMIntent.DeviceDependent;
                             }
@@ -1103,7 +1103,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                         }
                     default:
                         {
-                            if (mode.dmICMMethod < (DMICMMETHOD)0x100)
+                            if (mode.dmICMMethod < DMICMMETHOD.USER)
                             {
                                 ICMMethod = PrintJobICMMethod.DeviceDependent;
                             }
@@ -1137,7 +1137,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                         }
                     default:
                         {
-                            if (mode.dmMediaType < (DMMEDIA)0x100)
+                            if (mode.dmMediaType < DMMEDIA.USER)
                             {
                                 MediaType = PrintJobMediaType.DeviceDependent;
                             }
@@ -1216,7 +1216,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                         break;
                     default:
                         {
-                            if (mode.dmDefaultSource < (DMBIN)0x100)
+                            if (mode.dmDefaultSource < DMBIN.USER)
                             {
                                 PaperSource = PrintJobPaperBin.DeviceDependent;
                             }
@@ -1428,7 +1428,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
         {
             T info = new T();
 
-            UInt32 level = 0;
+            Int32 level = 0;
             if (info is JOB_INFO_1)
             {
                 level = 1;
@@ -1441,7 +1441,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
             Int32 sizeNeeded = 0;
             // A success with a null, zero-size buffer is unexpected, since the spooler is expected
             // to report insufficient buffer. Success is therefore treated as an error.
-            if (GetJobImport(handle.Handle, jobID, (Int32)level, IntPtr.Zero, 0, out sizeNeeded))
+            if (GetJobImport(handle.Handle, jobID, level, IntPtr.Zero, 0, out sizeNeeded))
             {
                 ErrorManager.RaiseInteropException(caller, "GetJobImport failed to determine the amount of memory required by a level " + level.ToString() + " refresh.");
             }
@@ -1461,7 +1461,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary
                 // Allocated inside the try block so the finally clause frees the buffer on every
                 // path, including the retry and exceptions raised below.
                 jobInfo = Marshal.AllocHGlobal(sizeNeeded);
-                if (!GetJobImport(handle.Handle, jobID, (Int32)level, jobInfo, sizeNeeded, out sizeNeeded))
+                if (!GetJobImport(handle.Handle, jobID, level, jobInfo, sizeNeeded, out sizeNeeded))
                 {
                     error = (ERROR)Marshal.GetLastWin32Error();
                     if (error == ERROR.INSUFFICIENT_BUFFER)
