@@ -16,13 +16,13 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
     internal ERROR ErrorCode { get { return _errorCode; } private set { _errorCode = value; } }
 
     /// <summary>
-    /// The method argument is stored in Description, so Description names the failing native call
-    /// and not a text for the error code.
+    /// Description carries the caller's account of the failing native call; message is the system
+    /// text for the error code.
     /// </summary>
-    internal InteropException(string message, ERROR errorCode, string errorName, string method) : base(message) {
+    internal InteropException(string message, ERROR errorCode, string errorName, string description) : base(message) {
       ErrorCode = errorCode;
       ErrorName = errorName;
-      Description = method;
+      Description = description;
     }
   }
 }

@@ -125,7 +125,7 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
         if (count > 0) notifications = new NotificationField[count];
         IntPtr pInfoData = new IntPtr(info.ToInt64() + (IntPtr.Size == 8 ? 16 : 12));
         PrinterNotificationType type;
-        int dataSize;
+        int jobID;
         ushort field;
         IntPtr pData;
 
@@ -216,81 +216,81 @@ namespace NorvoTo.WindowsPrintSystemLibrary {
                 break;
             }
           } else if (type == PrinterNotificationType.JOB_NOTIFY_TYPE) {
-            // Offset 8 is the Id member, the job id, not a data size, despite the variable name.
-            dataSize = Marshal.ReadInt32(pStruct, 8);
+            // Offset 8 is the Id member, the job id.
+            jobID = Marshal.ReadInt32(pStruct, 8);
             field = (ushort)Marshal.ReadInt16(pStruct, 2);
             JOB_NOTIFY_FIELD jobfield = (JOB_NOTIFY_FIELD)field;
             switch (jobfield) {
               case JOB_NOTIFY_FIELD.BYTES_PRINTED:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.DATATYPE:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.DEVMODE:
-                notifications[i] = new JobNotification<DEVMODE>(jobfield, (DEVMODE)Marshal.PtrToStructure(pData, typeof(DEVMODE)), dataSize);
+                notifications[i] = new JobNotification<DEVMODE>(jobfield, (DEVMODE)Marshal.PtrToStructure(pData, typeof(DEVMODE)), jobID);
                 break;
               case JOB_NOTIFY_FIELD.DOCUMENT:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.DRIVER_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.MACHINE_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.NOTIFY_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PAGES_PRINTED:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PARAMETERS:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PORT_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.POSITION:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PRINT_PROCESSOR:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PRINTER_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.PRIORITY:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.START_TIME:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.STATUS:
-                notifications[i] = new JobNotification<JOB_STATUS>(jobfield, (JOB_STATUS)Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<JOB_STATUS>(jobfield, (JOB_STATUS)Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.STATUS_STRING:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
               case JOB_NOTIFY_FIELD.SUBMITTED:
                 // Submission time arrives as a pointer to a SYSTEMTIME structure and not as an
                 // inline value.
-                notifications[i] = new JobNotification<SYSTEMTIME>(jobfield, (SYSTEMTIME)Marshal.PtrToStructure(pData, typeof(SYSTEMTIME)), dataSize);
+                notifications[i] = new JobNotification<SYSTEMTIME>(jobfield, (SYSTEMTIME)Marshal.PtrToStructure(pData, typeof(SYSTEMTIME)), jobID);
                 break;
               case JOB_NOTIFY_FIELD.TIME:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.TOTAL_BYTES:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.TOTAL_PAGES:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.UNTIL_TIME:
-                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), dataSize);
+                notifications[i] = new JobNotification<int>(jobfield, Marshal.ReadInt32(pDataFieldOffset), jobID);
                 break;
               case JOB_NOTIFY_FIELD.USER_NAME:
-                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), dataSize);
+                notifications[i] = new JobNotification<string>(jobfield, Marshal.PtrToStringAuto(pData), jobID);
                 break;
             }
           }
