@@ -1,3 +1,4 @@
+using System.Runtime.Remoting;
 using NorvoTo.CommonBackend.Backend;
 using NorvoTo.CommonBackend.CommunicationsBridge;
 using Xunit;
@@ -31,6 +32,31 @@ namespace LogSheet.Tests
             Assert.True(posted.JobDetails.PaperSet);
             Assert.True(completed.Cancelled);
             Assert.Equal("Service stopping", shutdown.Reason);
+        }
+
+        [Fact]
+        public void AFrontEndThatHasGoneIsDroppedAndTheOthersStillGetTheEvents()
+        {
+            IFrontEndPier frontEnd = Span.GetSpan();
+            int goneCalls = 0, posted = 0;
+            JobCompletedEventArgs completed = null;
+            BackendShutdownEventArgs shutdown = null;
+            frontEnd.JobPosted += e => { goneCalls++; throw new RemotingException("Connection refused"); };
+            frontEnd.JobCompleted += e => { goneCalls++; throw new RemotingException("Connection refused"); };
+            frontEnd.BackendShutdown += e => { goneCalls++; throw new RemotingException("Connection refused"); };
+            frontEnd.JobPosted += e => posted++;
+            frontEnd.JobCompleted += e => completed = e;
+            frontEnd.BackendShutdown += e => shutdown = e;
+
+            Anchorage.GetAnchorage().PostJob(new JobPostedEventArgs(21, new PrintJob()));
+            Anchorage.GetAnchorage().PostJob(new JobPostedEventArgs(21, new PrintJob()));
+            Anchorage.GetAnchorage().CompleteJob(new JobCompletedEventArgs(21, false));
+            Anchorage.GetAnchorage().ShutdownBackend(new BackendShutdownEventArgs("Service stopping"));
+
+            Assert.Equal(2, posted);
+            Assert.Equal(21, completed.JobId);
+            Assert.Equal("Service stopping", shutdown.Reason);
+            Assert.Equal(3, goneCalls);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Remoting;
 
 using NorvoTo.CommonBackend.CommunicationsBridge;
 
@@ -31,22 +32,31 @@ namespace NorvoTo.CommonBackend.Backend
         public event JobApprovedCancelledHandler JobCancelled;
         public event NewNetworkPrinterHandler NewNetworkPrinter;
 
+        // A front end subscribes its anchor arm and never unsubscribes, so each front end is called
+        // in turn: one whose process has gone fails with a RemotingException and is dropped, and the
+        // others still get the event.
         public void PostJob(JobPostedEventArgs e)
         {
             if (JobPosted != null)
-                JobPosted(e);
+                foreach (JobPostedHandler handler in JobPosted.GetInvocationList())
+                    try { handler(e); }
+                    catch (RemotingException) { JobPosted -= handler; }
         }
 
         public void CompleteJob(JobCompletedEventArgs e)
         {
             if (JobCompleted != null)
-                JobCompleted(e);
+                foreach (JobCompletedHandler handler in JobCompleted.GetInvocationList())
+                    try { handler(e); }
+                    catch (RemotingException) { JobCompleted -= handler; }
         }
 
         public void ShutdownBackend(BackendShutdownEventArgs e)
         {
             if (BackendShutdown != null)
-                BackendShutdown(e);
+                foreach (BackendShutdownHandler handler in BackendShutdown.GetInvocationList())
+                    try { handler(e); }
+                    catch (RemotingException) { BackendShutdown -= handler; }
         }
 
         public void ApproveJob(JobApprovedCancelledEventArgs e)
